@@ -1,0 +1,40 @@
+using System;
+using SuperSocket.SocketBase;
+using SuperSocket.SocketBase.Command;
+using SuperSocket.SocketBase.Config;
+using BELROVEL.GPSSocketServer.Common;
+using log4net;
+using System.Reflection;
+using SuperSocket.SocketBase.Logging;
+using BELROVEL.GPSSocketServer;
+using SuperSocket.SocketBase.Protocol;
+
+namespace BELROVEL.GPSSocketServer.Command.ASAP
+{
+    public class DataHandle : CommandBase<GPSSession, BinaryRequestInfo>
+    {
+        readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        public override string Name
+        {
+            get
+            {
+                return "40-53-41-50";
+            }
+        }
+
+        public override void ExecuteCommand(GPSSession session, BinaryRequestInfo requestInfo)
+        {
+            try
+            {
+                session.Send("@UPP,1,2#");
+
+                DownCommand.update_OrderExec_IsExec(session.IMEI, DownCommand.Exec_OK);
+
+            }
+            catch (Exception exception)
+            {
+                log.Error(exception.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BELROVEL.Model;
+using SuperSocket.SocketBase;
+using System.Reflection;
+using log4net;
+using BELROVEL.DataAccess;
+
+namespace BELROVEL.GateWayServer
+{
+    public class DataAnalyzeEventHandle
+    {
+
+        private ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        private DBService _DBService = new DBService();
+
+        public void EventHandle(ReceiveSession session, StandardProtocol tempData)
+        {
+            try
+            {
+                Product model = new Product();
+                model.IMEI = session.IMEI;
+                if (IMEIFilter.GetIMEIContains(ref model))
+                {
+                    if (string.IsNullOrEmpty(model.TypeName))
+                    {
+                        session.Send(tempData.StartMark + " NO MODEL");
+                        session.Close();
+                        return;
+                    }
+                }
+                else
+                {
+                    session.Send(tempData.StartMark + " NO IMEI");
+                    session.Close();
+                    return;
+                }
+
+                session.PID = model.PID;
+                if (!string.IsNullOrEmpty(model.TypeName))
+                {
+                    string classStr = "BELROVEL.AnalyzeHandle." + model.TypeName + "." + tempData.DataProtocolType;
+                    string assemblyStr = "BELROVEL.AnalyzeHandle." + model.TypeName + ".dll";
+                    Assembly assembly = Assembly.LoadFrom(assemblyStr);
+                    Type type = assembly.GetType(classStr);
+                    MethodInfo method = type.GetMethod("AnalyzeData");
+                    Object obj = assembly.CreateInstance(classStr);
+                    method.Invoke(obj, new object[] { tempData, model });
+                }
+
+                DownCommand(session);
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        public void DownCommand(ReceiveSession session)
+        {
+            string imei = session.IMEI;
+            if (GlobalIMEI.GLOBAL_ON_LINE_DOWN.Contains(imei))
+            {
+                if (session.TrySend(GlobalIMEI.GLOBAL_ON_LINE_DOWN[imei].ToString()))
+                {
+                    GlobalIMEI.GLOBAL_ON_LINE_DOWN.Remove(imei);
+                }
+            }
+        }
+    }
+}

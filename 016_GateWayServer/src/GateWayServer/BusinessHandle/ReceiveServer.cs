@@ -1,0 +1,13 @@
+using SuperSocket.SocketBase;
+using SuperSocket.SocketBase.Protocol;
+
+namespace BELROVEL.GateWayServer
+{
+    public class ReceiveServer : AppServer<ReceiveSession, BinaryRequestInfo>
+    {
+        public ReceiveServer()
+            : base(new DefaultReceiveFilterFactory<ReceiveFilter, BinaryRequestInfo>())
+        {
+        }
+    }
+}

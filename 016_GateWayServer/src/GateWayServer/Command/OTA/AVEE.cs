@@ -1,0 +1,98 @@
+using SuperSocket.SocketBase.Command;
+using SuperSocket.SocketBase.Protocol;
+using System;
+using System.Text;
+using BELROVEL.Model;
+using log4net;
+using BELROVEL.DataAccess;
+using System.Reflection;
+using BELROVEL.OTA;
+using System.Text.RegularExpressions;
+
+namespace BELROVEL.GateWayServer.Command.OTA
+{
+    /// <summary>
+    /// 终端平台版本信息请求
+    /// </summary>
+    public class AVEE : CommandBase<ReceiveSession, BinaryRequestInfo>
+    {
+        private ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        private ResourceManager _OTAResourceManager = new ResourceManager();
+        public override string Name
+        {
+            get { return "@VEE"; }
+        }
+        public override void ExecuteCommand(ReceiveSession session, BinaryRequestInfo requestInfo)
+        {
+            try
+            {
+                string body = Encoding.Default.GetString(requestInfo.Body, 0, requestInfo.Body.Length);
+                string weatherBody = body.Trim('\0');
+                string[] list = weatherBody.Split(',');
+                string AReqType = list[1];
+                string AReqIMEI = list[2].Substring(0, list[2].Length - 1);
+
+                //检测IMEI合法性
+                if (Regex.IsMatch(AReqIMEI, @"^\d{15}$"))
+                {
+                    session.IMEI = AReqIMEI;
+                }
+                else
+                {
+                    session.Send("@KPT#");
+                    session.Send("@VEE NO PROTOCOL");
+                    session.Close();
+                    return;
+                }
+
+                #region #检查IMEI状态
+                Product model = new Product();
+                model.IMEI = session.IMEI;
+                if (IMEIFilter.GetIMEIContains(ref model))
+                {
+                    if (string.IsNullOrEmpty(model.TypeName))
+                    {
+                        session.Send("@KPT#");
+                        session.Send("@VEE NO MODEL");
+                        session.Close();
+                        return;
+                    }
+                }
+                else
+                {
+                    session.Send("@KPT#");
+                    session.Send("@VEE NO IMEI");
+                    session.Close();
+                    return;
+                }
+                #endregion
+
+                //升级判断
+                bool isExist = _OTAResourceManager.IsExistConfiguration(model.TypeName);
+
+                if (!isExist)
+                {
+                    session.Send("@KPT#");
+                    session.Send("@VEE NO Configuration File");
+                    return;
+                }
+
+                if (_OTAResourceManager.GetConfigurationVision(model.TypeName)!=AReqType)
+                {
+                    session.Send(string.Format("@VEP,{0},{1}#", _OTAResourceManager.GetConfigurationVision(model.TypeName), _OTAResourceManager.GetConfigurationTotalPackage(model.TypeName)));
+                }
+                else
+                {
+                    session.Send("@KPT#");
+                    session.Send("@VEE version of the same");
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.ToString() + "startMark:" + requestInfo.Key + "body:" + BitConverter.ToString(requestInfo.Body, 0, requestInfo.Body.Length).Replace("-", ""));
+                session.Send("@VEE Analyze Handle Error");
+                session.Close();
+            }
+        }
+    }
+}

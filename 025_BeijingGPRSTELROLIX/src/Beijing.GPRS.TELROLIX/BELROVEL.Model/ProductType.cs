@@ -1,0 +1,7 @@
+namespace BELROVEL.Model
+{
+    public enum ProductType
+    {
+        AVL09 = 109
+    }
+}
