@@ -2,9 +2,10 @@ using System;
 using System.Text;
 using System.Reflection;
 using log4net;
-using SuperSocket.SocketBase.Protocol;
-using SuperSocket.SocketBase.Command;
+using WXJ.SocketFramework.SocketBase.Protocol;
+using WXJ.SocketFramework.SocketBase.Command;
 using BELROVEL.GPSSocketServer.Common;
+using BELROVEL.Common;
 using BELROVEL.Model;
 using System.Data;
 

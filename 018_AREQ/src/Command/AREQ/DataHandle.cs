@@ -6,6 +6,7 @@ using WXJ.SocketFramework;
 using WXJ.SocketFramework.SocketBase;
 using WXJ.SocketFramework.SocketBase.Command;
 using BELROVEL.GPSSocketServer.Common;
+using BELROVEL.Common;
 using BELROVEL.Model;
 using WXJ.SocketFramework.SocketBase.Protocol;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
-using SuperSocket.SocketBase.Command;
-using SuperSocket.SocketBase.Protocol;
+using WXJ.SocketFramework.SocketBase.Command;
+using WXJ.SocketFramework.SocketBase.Protocol;
 using log4net;
 using BELROVEL.GPSSocketServer.Common;
 using BELROVEL.Model;

@@ -1,13 +1,11 @@
 using System;
-using SuperSocket.SocketBase;
-using SuperSocket.SocketBase.Command;
-using SuperSocket.SocketBase.Config;
+using WXJ.SocketFramework.SocketBase;
+using WXJ.SocketFramework.SocketBase.Command;
 using BELROVEL.GPSSocketServer.Common;
 using log4net;
 using System.Reflection;
-using SuperSocket.SocketBase.Logging;
 using BELROVEL.GPSSocketServer;
-using SuperSocket.SocketBase.Protocol;
+using WXJ.SocketFramework.SocketBase.Protocol;
 
 namespace BELROVEL.GPSSocketServer.Command.ASAP
 {

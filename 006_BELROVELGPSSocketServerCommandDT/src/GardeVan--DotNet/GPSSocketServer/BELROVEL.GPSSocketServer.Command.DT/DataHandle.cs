@@ -10,7 +10,6 @@ using WXJ.SocketFramework.SocketBase;
 using System.Data;
 using BELROVEL.Model;
 using BELROVEL.GPSSocketServer.Common;
-using BELROVEL.GPSSocketServer.SocketModel;
 
 namespace BELROVEL.GPSSocketServer.Command.DT
 {

@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace BELROVEL.Tests
+{
+    public class OtaTests : IClassFixture<OtaTests.Server>
+    {
+        public class Server : TrackerServer
+        {
+        }
+
+        private readonly Server server;
+
+        public OtaTests(Server server)
+        {
+            this.server = server;
+        }
+
+        [Fact]
+        public void VtdAnswersTheFirmwareVersionOrKeepsIt()
+        {
+            using (Tracker tracker = server.Connect())
+            {
+                Assert.Equal("@VER,2.0,2#", tracker.Ask("@VTD,1.0,862170010000001#", "@VER,2.0,2#"));
+                Assert.Equal("@KPT#", tracker.Ask("@VTD,2.0,862170010000001#", "@KPT#"));
+            }
+        }
+
+        [Fact]
+        public void ReqSendsTheFirmwareItem()
+        {
+            using (Tracker tracker = server.Connect())
+            {
+                tracker.Ask("@VTD,1.0,862170010000001#", "@VER,2.0,2#");
+                Assert.Equal("@001\0\u0004ABCD", tracker.Ask("@REQ,1,001#", "@001\0\u0004ABCD"));
+                Assert.Equal("@002\0\u0001E", tracker.Ask("@REQ,1,002#", "@002\0\u0001E"));
+            }
+        }
+
+        [Fact]
+        public void VeeAnswersTheConfigurationVersionOrKeepsIt()
+        {
+            using (Tracker tracker = server.Connect())
+            {
+                tracker.Ask("@VTD,1.0,862170010000001#", "@VER,2.0,2#");
+                Assert.Equal("@VEP,3.1,2#", tracker.Ask("@VEE,1.0,862170010000001#", "@VEP,3.1,2#"));
+                Assert.Equal("@KPT#", tracker.Ask("@VEE,3.1,862170010000001#", "@KPT#"));
+            }
+        }
+
+        [Fact]
+        public void RepSendsTheConfigurationItem()
+        {
+            using (Tracker tracker = server.Connect())
+            {
+                tracker.Ask("@VTD,1.0,862170010000001#", "@VER,2.0,2#");
+                Assert.Equal("@001\0\u0004abcd", tracker.Ask("@REP,1,001#", "@001\0\u0004abcd"));
+            }
+        }
+
+        [Fact]
+        public void SavAnswersUpgradeWhenIsUpgIsOne()
+        {
+            using (Tracker tracker = server.Connect())
+                Assert.Equal("@UPG,2,1#", tracker.Ask("@SAV,1,862170010000001#", "@UPG,2,1#"));
+        }
+
+        [Fact]
+        public void SavAnswersNoUpgradeWhenIsUpgIsZero()
+        {
+            using (var other = new TrackerServer(config => config.Descendants("add").Single(a => (string)a.Attribute("key") == "isUPG").SetAttributeValue("value", "0")))
+            using (Tracker tracker = other.Connect())
+                Assert.Equal("@UPG,1,0#", tracker.Ask("@SAV,1,862170010000001#", "@UPG,1,0#"));
+        }
+
+        [Fact]
+        public void SapConfirmsTheUpgrade()
+        {
+            using (Tracker tracker = server.Connect())
+                Assert.Equal("@UPP,1,2#", tracker.Ask("@SAP,1,862170010000001#", "@UPP,1,2#"));
+        }
+    }
+}

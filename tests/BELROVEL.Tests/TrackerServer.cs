@@ -1,0 +1,162 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace BELROVEL.Tests
+{
+    /// <summary>
+    /// BELROVEL.SocketService.exe started with MONO_IOMAP=all, as README says, from a copy of the build folder
+    /// </summary>
+    public class TrackerServer : IDisposable
+    {
+        public static readonly string BuildFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
+
+        private Process process;
+
+        public TrackerServer(Action<XDocument> configure = null)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "belrovel-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(Folder, "ota"));
+            foreach (string file in Directory.GetFiles(BuildFolder))
+                File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
+
+            Port = FreePort();
+            XDocument config = XDocument.Load(ConfigFile);
+            config.Descendants("server").First().SetAttributeValue("port", Port);
+            if (configure != null)
+                configure(config);
+            config.Save(ConfigFile);
+
+            WritePackage("AVL301.xml", "2.0", "41424344");
+            WritePackage("AVL301.bin.xml", "3.1", "61626364");
+
+            var start = new ProcessStartInfo("mono", "BELROVEL.SocketService.exe") { WorkingDirectory = Folder, UseShellExecute = false };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            process = Process.Start(start);
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", Port).Close();
+                    return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            throw new TimeoutException("the server did not start");
+        }
+
+        public string Folder { get; private set; }
+
+        public int Port { get; private set; }
+
+        public string ConfigFile
+        {
+            get { return Path.Combine(Folder, "BELROVEL.SocketService.exe.config"); }
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// A package of two items, as BELROVEL.OTA.exe writes it
+        /// </summary>
+        private void WritePackage(string name, string version, string data)
+        {
+            new XElement("Bin", new XAttribute("type", "AVL301"), new XAttribute("version", version), new XAttribute("packagenumber", "2"),
+                new XElement("packageitem",
+                    new XElement("item", new XAttribute("itemid", "001"), new XAttribute("itemdata", "4030303100" + (data.Length / 2).ToString("X2") + data)),
+                    new XElement("item", new XAttribute("itemid", "002"), new XAttribute("itemdata", "40303032000145"))))
+                .Save(Path.Combine(Folder, "ota", name));
+        }
+
+        public Tracker Connect()
+        {
+            return new Tracker(Port);
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+            Directory.Delete(Folder, true);
+        }
+    }
+
+    /// <summary>
+    /// A tracker's connection
+    /// </summary>
+    public class Tracker : IDisposable
+    {
+        private readonly TcpClient client;
+        private readonly NetworkStream stream;
+
+        public Tracker(int port)
+        {
+            client = new TcpClient("127.0.0.1", port);
+            stream = client.GetStream();
+            stream.ReadTimeout = 5000;
+        }
+
+        public void Send(byte[] data)
+        {
+            stream.Write(data, 0, data.Length);
+        }
+
+        public byte[] Receive(int count)
+        {
+            byte[] data = new byte[count];
+            for (int read = 0; read < count; )
+            {
+                int n = stream.Read(data, read, count - read);
+                if (n == 0)
+                    throw new IOException("closed after " + read + " bytes");
+                read += n;
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Sends the request and reads a reply as long as the expected one
+        /// </summary>
+        public string Ask(string request, string expected)
+        {
+            Send(Encoding.ASCII.GetBytes(request));
+            return Encoding.ASCII.GetString(Receive(expected.Length));
+        }
+
+        /// <summary>
+        /// True when the server closes the connection before it sends anything more
+        /// </summary>
+        public bool IsClosed()
+        {
+            try
+            {
+                return stream.Read(new byte[1], 0, 1) == 0;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
+        public void Dispose()
+        {
+            client.Close();
+        }
+    }
+}
