@@ -10,6 +10,8 @@ namespace BELROVEL.Tests
         {
         }
 
+        private static readonly string Device = TrackerServer.Imei("AVL02");
+
         private readonly Server server;
 
         public OtaTests(Server server)
@@ -22,8 +24,8 @@ namespace BELROVEL.Tests
         {
             using (Tracker tracker = server.Connect())
             {
-                Assert.Equal("@VER,2.0,2#", tracker.Ask("@VTD,1.0,862170010000001#", "@VER,2.0,2#"));
-                Assert.Equal("@KPT#", tracker.Ask("@VTD,2.0,862170010000001#", "@KPT#"));
+                Assert.Equal("@VER,2.0,2#", tracker.Ask("@VTD,1.0," + Device + "#", "@VER,2.0,2#"));
+                Assert.Equal("@KPT#", tracker.Ask("@VTD,2.0," + Device + "#", "@KPT#"));
             }
         }
 
@@ -32,7 +34,7 @@ namespace BELROVEL.Tests
         {
             using (Tracker tracker = server.Connect())
             {
-                tracker.Ask("@VTD,1.0,862170010000001#", "@VER,2.0,2#");
+                tracker.Ask("@VTD,1.0," + Device + "#", "@VER,2.0,2#");
                 Assert.Equal("@001\0\u0004ABCD", tracker.Ask("@REQ,1,001#", "@001\0\u0004ABCD"));
                 Assert.Equal("@002\0\u0001E", tracker.Ask("@REQ,1,002#", "@002\0\u0001E"));
             }
@@ -43,9 +45,9 @@ namespace BELROVEL.Tests
         {
             using (Tracker tracker = server.Connect())
             {
-                tracker.Ask("@VTD,1.0,862170010000001#", "@VER,2.0,2#");
-                Assert.Equal("@VEP,3.1,2#", tracker.Ask("@VEE,1.0,862170010000001#", "@VEP,3.1,2#"));
-                Assert.Equal("@KPT#", tracker.Ask("@VEE,3.1,862170010000001#", "@KPT#"));
+                tracker.Ask("@VTD,1.0," + Device + "#", "@VER,2.0,2#");
+                Assert.Equal("@VEP,3.1,2#", tracker.Ask("@VEE,1.0," + Device + "#", "@VEP,3.1,2#"));
+                Assert.Equal("@KPT#", tracker.Ask("@VEE,3.1," + Device + "#", "@KPT#"));
             }
         }
 
@@ -54,7 +56,7 @@ namespace BELROVEL.Tests
         {
             using (Tracker tracker = server.Connect())
             {
-                tracker.Ask("@VTD,1.0,862170010000001#", "@VER,2.0,2#");
+                tracker.Ask("@VTD,1.0," + Device + "#", "@VER,2.0,2#");
                 Assert.Equal("@001\0\u0004abcd", tracker.Ask("@REP,1,001#", "@001\0\u0004abcd"));
             }
         }
@@ -63,7 +65,7 @@ namespace BELROVEL.Tests
         public void SavAnswersUpgradeWhenIsUpgIsOne()
         {
             using (Tracker tracker = server.Connect())
-                Assert.Equal("@UPG,2,1#", tracker.Ask("@SAV,1,862170010000001#", "@UPG,2,1#"));
+                Assert.Equal("@UPG,2,1#", tracker.Ask("@SAV,1," + Device + "#", "@UPG,2,1#"));
         }
 
         [Fact]
@@ -71,14 +73,14 @@ namespace BELROVEL.Tests
         {
             using (var other = new TrackerServer(config => config.Descendants("add").Single(a => (string)a.Attribute("key") == "isUPG").SetAttributeValue("value", "0")))
             using (Tracker tracker = other.Connect())
-                Assert.Equal("@UPG,1,0#", tracker.Ask("@SAV,1,862170010000001#", "@UPG,1,0#"));
+                Assert.Equal("@UPG,1,0#", tracker.Ask("@SAV,1," + Device + "#", "@UPG,1,0#"));
         }
 
         [Fact]
         public void SapConfirmsTheUpgrade()
         {
             using (Tracker tracker = server.Connect())
-                Assert.Equal("@UPP,1,2#", tracker.Ask("@SAP,1,862170010000001#", "@UPP,1,2#"));
+                Assert.Equal("@UPP,1,2#", tracker.Ask("@SAP,1," + Device + "#", "@UPP,1,2#"));
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
+using Mono.Data.Sqlite;
 
 namespace BELROVEL.Tests
 {
@@ -15,6 +16,8 @@ namespace BELROVEL.Tests
     /// </summary>
     public class TrackerServer : IDisposable
     {
+        public static readonly string[] Models = { "AVL02", "AVL02Custom", "VN06", "AVL09", "AVL08" };
+
         public static readonly string BuildFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
 
         private Process process;
@@ -33,8 +36,12 @@ namespace BELROVEL.Tests
                 configure(config);
             config.Save(ConfigFile);
 
-            WritePackage("AVL301.xml", "2.0", "41424344");
-            WritePackage("AVL301.bin.xml", "3.1", "61626364");
+            WritePackage("AVL02.xml", "2.0", "41424344");
+            WritePackage("AVL02.bin.xml", "3.1", "61626364");
+
+            Execute(File.ReadAllText(Path.Combine(Folder, "schema.sql")));
+            foreach (string model in Models)
+                Execute(string.Format("INSERT INTO Type (TypeName, Model) VALUES ('{0}', '{0}'); INSERT INTO Products (IMEI, TypeID) VALUES ('{1}', last_insert_rowid()); INSERT INTO OrderExec (IMEI) VALUES ('{1}');", model, Imei(model)));
 
             var start = new ProcessStartInfo("mono", "BELROVEL.SocketService.exe") { WorkingDirectory = Folder, UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
@@ -63,6 +70,41 @@ namespace BELROVEL.Tests
             get { return Path.Combine(Folder, "BELROVEL.SocketService.exe.config"); }
         }
 
+        /// <summary>
+        /// The IMEI of the device of that model in the database
+        /// </summary>
+        public static string Imei(string model)
+        {
+            return "8621700100000" + (Array.IndexOf(Models, model) + 10);
+        }
+
+        private void Execute(string sql)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(Folder, "BELROVEL.db")))
+            {
+                connection.Open();
+                new SqliteCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The first value of the query's first row, once there is one (the server stores after it reads)
+        /// </summary>
+        public object WaitFor(string sql)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(Folder, "BELROVEL.db")))
+            {
+                connection.Open();
+                for (int i = 0; i < 50; i++, Thread.Sleep(100))
+                {
+                    object value = new SqliteCommand(sql, connection).ExecuteScalar();
+                    if (value != null)
+                        return value;
+                }
+                return null;
+            }
+        }
+
         public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -77,7 +119,7 @@ namespace BELROVEL.Tests
         /// </summary>
         private void WritePackage(string name, string version, string data)
         {
-            new XElement("Bin", new XAttribute("type", "AVL301"), new XAttribute("version", version), new XAttribute("packagenumber", "2"),
+            new XElement("Bin", new XAttribute("type", "AVL02"), new XAttribute("version", version), new XAttribute("packagenumber", "2"),
                 new XElement("packageitem",
                     new XElement("item", new XAttribute("itemid", "001"), new XAttribute("itemdata", "4030303100" + (data.Length / 2).ToString("X2") + data)),
                     new XElement("item", new XAttribute("itemid", "002"), new XAttribute("itemdata", "40303032000145"))))

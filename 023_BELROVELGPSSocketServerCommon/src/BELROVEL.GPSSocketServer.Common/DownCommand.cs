@@ -22,7 +22,7 @@ namespace BELROVEL.GPSSocketServer.Common
         public static void update_OrderExec_IsExec(string imei, int isexec)
         {
             data_Facade bll = new data_Facade();
-            return;
+            bll.update_OrderExec_IsExec(imei, isexec);
         }
     }
 }

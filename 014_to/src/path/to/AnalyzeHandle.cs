@@ -29,6 +29,7 @@ namespace BELROVEL.AVL09.DT
                 if (ProtocolAnalyze(ref aLK))
                 {
                     data_Facade df = new data_Facade();
+                    df.insert_schoolbus_normal(aLK);
                 }
             }
             catch (Exception e)
@@ -46,6 +47,7 @@ namespace BELROVEL.AVL09.DT
                 if (TagProtocolAnalyze(ref td))
                 {
                     data_Facade df = new data_Facade();
+                    df.insert_tagdata(td);
                 }
             }
             catch (Exception e)

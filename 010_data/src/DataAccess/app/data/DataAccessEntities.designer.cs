@@ -54,6 +54,38 @@ namespace BELROVEL.DataAccess
 				return this.GetTable<Original>();
 			}
 		}
+		
+		public System.Data.Linq.Table<Products> Products
+		{
+			get
+			{
+				return this.GetTable<Products>();
+			}
+		}
+		
+		public System.Data.Linq.Table<OrderExec> OrderExec
+		{
+			get
+			{
+				return this.GetTable<OrderExec>();
+			}
+		}
+		
+		public System.Data.Linq.Table<SchoolbusNormal> SchoolbusNormal
+		{
+			get
+			{
+				return this.GetTable<SchoolbusNormal>();
+			}
+		}
+		
+		public System.Data.Linq.Table<TagData> TagData
+		{
+			get
+			{
+				return this.GetTable<TagData>();
+			}
+		}
 	}
 	
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Type")]
@@ -1270,6 +1302,754 @@ namespace BELROVEL.DataAccess
 					this._isdelete = value;
 					this.SendPropertyChanged("isdelete");
 					this.OnisdeleteChanged();
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Products")]
+	public partial class Products : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _PID;
+		
+		private string _IMEI;
+		
+		private int _TypeID;
+		
+			#region Extensibility Method Declarations
+    partial void OnCreated();
+    partial void OnPIDChanging(int value);
+    partial void OnPIDChanged();
+    partial void OnIMEIChanging(string value);
+    partial void OnIMEIChanged();
+    partial void OnTypeIDChanging(int value);
+    partial void OnTypeIDChanged();
+		#endregion
+
+
+		public Products()
+		{
+			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int PID
+		{
+			get
+			{
+				return this._PID;
+			}
+			set
+			{
+				if ((this._PID != value))
+				{
+					this.OnPIDChanging(value);
+					this.SendPropertyChanging();
+					this._PID = value;
+					this.SendPropertyChanged("PID");
+					this.OnPIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IMEI", DbType="VarChar(50) NOT NULL")]
+		public string IMEI
+		{
+			get
+			{
+				return this._IMEI;
+			}
+			set
+			{
+				if ((this._IMEI != value))
+				{
+					this.OnIMEIChanging(value);
+					this.SendPropertyChanging();
+					this._IMEI = value;
+					this.SendPropertyChanged("IMEI");
+					this.OnIMEIChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TypeID", DbType="Int NOT NULL")]
+		public int TypeID
+		{
+			get
+			{
+				return this._TypeID;
+			}
+			set
+			{
+				if ((this._TypeID != value))
+				{
+					this.OnTypeIDChanging(value);
+					this.SendPropertyChanging();
+					this._TypeID = value;
+					this.SendPropertyChanged("TypeID");
+					this.OnTypeIDChanged();
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.OrderExec")]
+	public partial class OrderExec : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _OEID;
+		
+		private string _IMEI;
+		
+		private int _IsExec;
+		
+			#region Extensibility Method Declarations
+    partial void OnCreated();
+    partial void OnOEIDChanging(int value);
+    partial void OnOEIDChanged();
+    partial void OnIMEIChanging(string value);
+    partial void OnIMEIChanged();
+    partial void OnIsExecChanging(int value);
+    partial void OnIsExecChanged();
+		#endregion
+
+
+		public OrderExec()
+		{
+			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OEID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int OEID
+		{
+			get
+			{
+				return this._OEID;
+			}
+			set
+			{
+				if ((this._OEID != value))
+				{
+					this.OnOEIDChanging(value);
+					this.SendPropertyChanging();
+					this._OEID = value;
+					this.SendPropertyChanged("OEID");
+					this.OnOEIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IMEI", DbType="VarChar(50)")]
+		public string IMEI
+		{
+			get
+			{
+				return this._IMEI;
+			}
+			set
+			{
+				if ((this._IMEI != value))
+				{
+					this.OnIMEIChanging(value);
+					this.SendPropertyChanging();
+					this._IMEI = value;
+					this.SendPropertyChanged("IMEI");
+					this.OnIMEIChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IsExec", DbType="Int NOT NULL")]
+		public int IsExec
+		{
+			get
+			{
+				return this._IsExec;
+			}
+			set
+			{
+				if ((this._IsExec != value))
+				{
+					this.OnIsExecChanging(value);
+					this.SendPropertyChanging();
+					this._IsExec = value;
+					this.SendPropertyChanged("IsExec");
+					this.OnIsExecChanged();
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.schoolbus_normal")]
+	public partial class SchoolbusNormal : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _ID;
+		
+		private System.Nullable<int> _PID;
+		
+		private System.Nullable<int> _TypeID;
+		
+		private System.Nullable<decimal> _Lat;
+		
+		private System.Nullable<decimal> _Lng;
+		
+		private System.Nullable<System.DateTime> _ServerTime;
+		
+		private System.Nullable<System.DateTime> _RTC;
+		
+		private string _Tag;
+		
+		private string _TagInside;
+		
+		private string _TagOutside;
+		
+		private string _IMEI;
+		
+			#region Extensibility Method Declarations
+    partial void OnCreated();
+    partial void OnIDChanging(int value);
+    partial void OnIDChanged();
+    partial void OnPIDChanging(System.Nullable<int> value);
+    partial void OnPIDChanged();
+    partial void OnTypeIDChanging(System.Nullable<int> value);
+    partial void OnTypeIDChanged();
+    partial void OnLatChanging(System.Nullable<decimal> value);
+    partial void OnLatChanged();
+    partial void OnLngChanging(System.Nullable<decimal> value);
+    partial void OnLngChanged();
+    partial void OnServerTimeChanging(System.Nullable<System.DateTime> value);
+    partial void OnServerTimeChanged();
+    partial void OnRTCChanging(System.Nullable<System.DateTime> value);
+    partial void OnRTCChanged();
+    partial void OnTagChanging(string value);
+    partial void OnTagChanged();
+    partial void OnTagInsideChanging(string value);
+    partial void OnTagInsideChanged();
+    partial void OnTagOutsideChanging(string value);
+    partial void OnTagOutsideChanged();
+    partial void OnIMEIChanging(string value);
+    partial void OnIMEIChanged();
+		#endregion
+
+
+		public SchoolbusNormal()
+		{
+			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int ID
+		{
+			get
+			{
+				return this._ID;
+			}
+			set
+			{
+				if ((this._ID != value))
+				{
+					this.OnIDChanging(value);
+					this.SendPropertyChanging();
+					this._ID = value;
+					this.SendPropertyChanged("ID");
+					this.OnIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PID", DbType="Int")]
+		public System.Nullable<int> PID
+		{
+			get
+			{
+				return this._PID;
+			}
+			set
+			{
+				if ((this._PID != value))
+				{
+					this.OnPIDChanging(value);
+					this.SendPropertyChanging();
+					this._PID = value;
+					this.SendPropertyChanged("PID");
+					this.OnPIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TypeID", DbType="Int")]
+		public System.Nullable<int> TypeID
+		{
+			get
+			{
+				return this._TypeID;
+			}
+			set
+			{
+				if ((this._TypeID != value))
+				{
+					this.OnTypeIDChanging(value);
+					this.SendPropertyChanging();
+					this._TypeID = value;
+					this.SendPropertyChanged("TypeID");
+					this.OnTypeIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Lat", DbType="Decimal(18,6)")]
+		public System.Nullable<decimal> Lat
+		{
+			get
+			{
+				return this._Lat;
+			}
+			set
+			{
+				if ((this._Lat != value))
+				{
+					this.OnLatChanging(value);
+					this.SendPropertyChanging();
+					this._Lat = value;
+					this.SendPropertyChanged("Lat");
+					this.OnLatChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Lng", DbType="Decimal(18,6)")]
+		public System.Nullable<decimal> Lng
+		{
+			get
+			{
+				return this._Lng;
+			}
+			set
+			{
+				if ((this._Lng != value))
+				{
+					this.OnLngChanging(value);
+					this.SendPropertyChanging();
+					this._Lng = value;
+					this.SendPropertyChanged("Lng");
+					this.OnLngChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ServerTime", DbType="DateTime")]
+		public System.Nullable<System.DateTime> ServerTime
+		{
+			get
+			{
+				return this._ServerTime;
+			}
+			set
+			{
+				if ((this._ServerTime != value))
+				{
+					this.OnServerTimeChanging(value);
+					this.SendPropertyChanging();
+					this._ServerTime = value;
+					this.SendPropertyChanged("ServerTime");
+					this.OnServerTimeChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_RTC", DbType="DateTime")]
+		public System.Nullable<System.DateTime> RTC
+		{
+			get
+			{
+				return this._RTC;
+			}
+			set
+			{
+				if ((this._RTC != value))
+				{
+					this.OnRTCChanging(value);
+					this.SendPropertyChanging();
+					this._RTC = value;
+					this.SendPropertyChanged("RTC");
+					this.OnRTCChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Tag", DbType="NVarChar(MAX)")]
+		public string Tag
+		{
+			get
+			{
+				return this._Tag;
+			}
+			set
+			{
+				if ((this._Tag != value))
+				{
+					this.OnTagChanging(value);
+					this.SendPropertyChanging();
+					this._Tag = value;
+					this.SendPropertyChanged("Tag");
+					this.OnTagChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TagInside", DbType="NVarChar(MAX)")]
+		public string TagInside
+		{
+			get
+			{
+				return this._TagInside;
+			}
+			set
+			{
+				if ((this._TagInside != value))
+				{
+					this.OnTagInsideChanging(value);
+					this.SendPropertyChanging();
+					this._TagInside = value;
+					this.SendPropertyChanged("TagInside");
+					this.OnTagInsideChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TagOutside", DbType="NVarChar(MAX)")]
+		public string TagOutside
+		{
+			get
+			{
+				return this._TagOutside;
+			}
+			set
+			{
+				if ((this._TagOutside != value))
+				{
+					this.OnTagOutsideChanging(value);
+					this.SendPropertyChanging();
+					this._TagOutside = value;
+					this.SendPropertyChanged("TagOutside");
+					this.OnTagOutsideChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IMEI", DbType="VarChar(50)")]
+		public string IMEI
+		{
+			get
+			{
+				return this._IMEI;
+			}
+			set
+			{
+				if ((this._IMEI != value))
+				{
+					this.OnIMEIChanging(value);
+					this.SendPropertyChanging();
+					this._IMEI = value;
+					this.SendPropertyChanged("IMEI");
+					this.OnIMEIChanged();
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.tagdata")]
+	public partial class TagData : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _ID;
+		
+		private string _tagid;
+		
+		private string _imei;
+		
+		private System.Nullable<decimal> _lat;
+		
+		private System.Nullable<decimal> _lng;
+		
+		private System.Nullable<System.DateTime> _RTC;
+		
+		private System.Nullable<System.DateTime> _servertime;
+		
+		private string _message;
+		
+			#region Extensibility Method Declarations
+    partial void OnCreated();
+    partial void OnIDChanging(int value);
+    partial void OnIDChanged();
+    partial void OntagidChanging(string value);
+    partial void OntagidChanged();
+    partial void OnimeiChanging(string value);
+    partial void OnimeiChanged();
+    partial void OnlatChanging(System.Nullable<decimal> value);
+    partial void OnlatChanged();
+    partial void OnlngChanging(System.Nullable<decimal> value);
+    partial void OnlngChanged();
+    partial void OnRTCChanging(System.Nullable<System.DateTime> value);
+    partial void OnRTCChanged();
+    partial void OnservertimeChanging(System.Nullable<System.DateTime> value);
+    partial void OnservertimeChanged();
+    partial void OnmessageChanging(string value);
+    partial void OnmessageChanged();
+		#endregion
+
+
+		public TagData()
+		{
+			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int ID
+		{
+			get
+			{
+				return this._ID;
+			}
+			set
+			{
+				if ((this._ID != value))
+				{
+					this.OnIDChanging(value);
+					this.SendPropertyChanging();
+					this._ID = value;
+					this.SendPropertyChanged("ID");
+					this.OnIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_tagid", DbType="NVarChar(MAX)")]
+		public string tagid
+		{
+			get
+			{
+				return this._tagid;
+			}
+			set
+			{
+				if ((this._tagid != value))
+				{
+					this.OntagidChanging(value);
+					this.SendPropertyChanging();
+					this._tagid = value;
+					this.SendPropertyChanged("tagid");
+					this.OntagidChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_imei", DbType="VarChar(50)")]
+		public string imei
+		{
+			get
+			{
+				return this._imei;
+			}
+			set
+			{
+				if ((this._imei != value))
+				{
+					this.OnimeiChanging(value);
+					this.SendPropertyChanging();
+					this._imei = value;
+					this.SendPropertyChanged("imei");
+					this.OnimeiChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_lat", DbType="Decimal(18,6)")]
+		public System.Nullable<decimal> lat
+		{
+			get
+			{
+				return this._lat;
+			}
+			set
+			{
+				if ((this._lat != value))
+				{
+					this.OnlatChanging(value);
+					this.SendPropertyChanging();
+					this._lat = value;
+					this.SendPropertyChanged("lat");
+					this.OnlatChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_lng", DbType="Decimal(18,6)")]
+		public System.Nullable<decimal> lng
+		{
+			get
+			{
+				return this._lng;
+			}
+			set
+			{
+				if ((this._lng != value))
+				{
+					this.OnlngChanging(value);
+					this.SendPropertyChanging();
+					this._lng = value;
+					this.SendPropertyChanged("lng");
+					this.OnlngChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_RTC", DbType="DateTime")]
+		public System.Nullable<System.DateTime> RTC
+		{
+			get
+			{
+				return this._RTC;
+			}
+			set
+			{
+				if ((this._RTC != value))
+				{
+					this.OnRTCChanging(value);
+					this.SendPropertyChanging();
+					this._RTC = value;
+					this.SendPropertyChanged("RTC");
+					this.OnRTCChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_servertime", DbType="DateTime")]
+		public System.Nullable<System.DateTime> servertime
+		{
+			get
+			{
+				return this._servertime;
+			}
+			set
+			{
+				if ((this._servertime != value))
+				{
+					this.OnservertimeChanging(value);
+					this.SendPropertyChanging();
+					this._servertime = value;
+					this.SendPropertyChanged("servertime");
+					this.OnservertimeChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_message", DbType="NVarChar(MAX)")]
+		public string message
+		{
+			get
+			{
+				return this._message;
+			}
+			set
+			{
+				if ((this._message != value))
+				{
+					this.OnmessageChanging(value);
+					this.SendPropertyChanging();
+					this._message = value;
+					this.SendPropertyChanged("message");
+					this.OnmessageChanged();
 				}
 			}
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Data.Common;
 using System.Data.Linq;
 
 namespace BELROVEL.DataAccess
@@ -26,7 +27,9 @@ namespace BELROVEL.DataAccess
             {
                 if (m_dataContext == null)
                 {
-                    m_dataContext = new DataAccessEntitiesDataContext(ConnectionString);
+                    DbConnection connection = DbProviderFactories.GetFactory(ConfigurationManager.ConnectionStrings["DB"].ProviderName).CreateConnection();
+                    connection.ConnectionString = ConnectionString;
+                    m_dataContext = new DataAccessEntitiesDataContext(connection);
                     m_dataContext.Log = Console.Out;
                 }
                 return m_dataContext;

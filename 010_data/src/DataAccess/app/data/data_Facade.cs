@@ -1,3 +1,5 @@
+using System.Configuration;
+using System.Linq;
 using BELROVEL.Model;
 
 
@@ -7,14 +9,10 @@ namespace BELROVEL.DataAccess
     {
         public tempdata GetModel(string imei)
         {
-            tempdata m = new tempdata();
-            m.PID = 0;
-            m.imei = imei;
-            m.product_model = "AVL301";
-            m.type_id = 1;
-
-            return m;
-
+            return (from p in DataContext.Products
+                    join t in DataContext.Type on p.TypeID equals t.TypeID
+                    where p.IMEI == imei
+                    select new tempdata { PID = p.PID, imei = p.IMEI, product_model = t.Model, type_id = t.TypeID }).FirstOrDefault();
         }
 
         public void insert_data(normal model)
@@ -69,7 +67,54 @@ namespace BELROVEL.DataAccess
             o.C = model.C;
             o.isdelete = 0;
 
-            DataContext.Original.InsertOnSubmit(o);
+            if (ConfigurationManager.AppSettings["isoriginal"] == "1")
+                DataContext.Original.InsertOnSubmit(o);
+
+            DataContext.SubmitChanges();
+        }
+
+        public void insert_schoolbus_normal(schoolbus_normal model)
+        {
+            SchoolbusNormal r = new SchoolbusNormal();
+
+            r.PID = model.PID;
+            r.TypeID = model.TypeID;
+            r.Lat = model.Lat;
+            r.Lng = model.Lng;
+            r.ServerTime = model.ServerTime;
+            r.RTC = model.RTC;
+            r.Tag = model.Tag;
+            r.TagInside = model.TagInside;
+            r.TagOutside = model.TagOutside;
+            r.IMEI = model.IMEI;
+
+            DataContext.SchoolbusNormal.InsertOnSubmit(r);
+            DataContext.SubmitChanges();
+        }
+
+        public void insert_tagdata(tagdata model)
+        {
+            TagData r = new TagData();
+
+            r.tagid = model.tagid;
+            r.imei = model.imei;
+            r.lat = model.lat;
+            r.lng = model.lng;
+            r.RTC = model.RTC;
+            r.servertime = model.servertime;
+            r.message = model.message;
+
+            DataContext.TagData.InsertOnSubmit(r);
+            DataContext.SubmitChanges();
+        }
+
+        /// <summary>
+        /// 记录设备的升级状态
+        /// </summary>
+        public void update_OrderExec_IsExec(string imei, int isexec)
+        {
+            foreach (OrderExec r in DataContext.OrderExec.Where(t => t.IMEI == imei))
+                r.IsExec = isexec;
 
             DataContext.SubmitChanges();
         }
