@@ -73,7 +73,7 @@ namespace BELROVEL.AVL09.DU
             }
 
             string tempFileFullPath = "";
-            string path = ConfigurationManager.AppSettings["img"] + "\\" + temp.imei + "\\" + DateTime.Now.ToString("yyyyMM") + "\\";
+            string path = (ConfigurationManager.AppSettings["img"] + "\\" + temp.imei + "\\" + DateTime.Now.ToString("yyyyMM") + "\\").Replace('\\', Path.DirectorySeparatorChar);
 
             try
             {
@@ -84,7 +84,7 @@ namespace BELROVEL.AVL09.DU
                 path = string.Format("{3}\\{0}\\{1}\\{2}\\", "IMG", temp.imei, DateTime.Now.ToString("yyyyMM"), Directory.GetCurrentDirectory());
                 Directory.CreateDirectory(path);
             }
-            tempFileFullPath = string.Format("{0}\\{1}_{2}_{3}.xml", path, DateTime.Now.ToString("yyyyMMdd"), strDate, strPNum);
+            tempFileFullPath = string.Format("{0}\\{1}_{2}_{3}.xml", path, DateTime.Now.ToString("yyyyMMdd"), strDate, strPNum).Replace('\\', Path.DirectorySeparatorChar);
 
             if (!File.Exists(tempFileFullPath))
             {

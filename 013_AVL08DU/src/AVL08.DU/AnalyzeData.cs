@@ -54,7 +54,7 @@ namespace BELROVEL.AVL08.DU
                 }
 
                 string picPath = "";
-                picPath = string.Format("{0}\\{1}\\{2}\\", ConfigurationManager.AppSettings["img"], devId, DateTime.Now.ToString("yyyyMM"));
+                picPath = string.Format("{0}\\{1}\\{2}\\", ConfigurationManager.AppSettings["img"], devId, DateTime.Now.ToString("yyyyMM")).Replace('\\', Path.DirectorySeparatorChar);
 
                 try
                 {
@@ -66,7 +66,7 @@ namespace BELROVEL.AVL08.DU
                     Directory.CreateDirectory(picPath);
                 }
 
-                string path = string.Format("{0}\\{1}_{2}_{3}.xml", picPath, DateTime.Now.ToString("yyyyMMdd"), photoTime, pTotal);
+                string path = string.Format("{0}\\{1}_{2}_{3}.xml", picPath, DateTime.Now.ToString("yyyyMMdd"), photoTime, pTotal).Replace('\\', Path.DirectorySeparatorChar);
 
                 if (!File.Exists(path))
                 {

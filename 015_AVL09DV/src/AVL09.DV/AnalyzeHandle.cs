@@ -56,7 +56,7 @@ namespace BELROVEL.AVL09.DV
                 imglaglatStr = "";
             }
             string path = "";
-            path = string.Format("{0}\\{1}\\{2}\\", ConfigurationManager.AppSettings["img"], temp.imei, DateTime.Now.ToString("yyyyMM"));
+            path = string.Format("{0}\\{1}\\{2}\\", ConfigurationManager.AppSettings["img"], temp.imei, DateTime.Now.ToString("yyyyMM")).Replace('\\', Path.DirectorySeparatorChar);
 
             try
             {
@@ -68,7 +68,7 @@ namespace BELROVEL.AVL09.DV
                 System.IO.Directory.CreateDirectory(path);
             }
 
-            string xmlpath = string.Format("{0}\\{1}_{2}_{3}.xml", path, DateTime.Now.ToString("yyyyMMdd"), imeistr, pNumStr.ToString());
+            string xmlpath = string.Format("{0}\\{1}_{2}_{3}.xml", path, DateTime.Now.ToString("yyyyMMdd"), imeistr, pNumStr.ToString()).Replace('\\', Path.DirectorySeparatorChar);
             if (!File.Exists(xmlpath))
             {
                 HandleBeforePicture(path);

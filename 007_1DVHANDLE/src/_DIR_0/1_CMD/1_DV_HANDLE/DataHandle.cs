@@ -42,7 +42,7 @@ namespace BELROVEL.GPSSocketServer.Command.DV
                 //调试控制
                 log.Info(string.Format("---------\r\n{0}\r\n---------", BitConverter.ToString(requestInfo.Body, 0, requestInfo.Body.Length).Replace("-", "")));
 
-                if (!IMEIFilter.GetIMEIContains(ref _temp))
+                if (IMEIFilter.GetIMEIContains(ref _temp))
                 {
                     if (string.IsNullOrEmpty(_temp.product_model))
                     {
