@@ -21,7 +21,7 @@ namespace BELROVEL.Tests
         /// <summary>
         /// A $$ packet, its fields where the plug-in of that model reads them
         /// </summary>
-        private static string DollarPacket(string model, string imei)
+        internal static string DollarPacket(string model, string imei)
         {
             string head = "$$A0" + imei + "|AA,123519.000,A,2232.1234,N,11356.1234,E,10.5,90,101226,,|1.2|0.9|0.8|000000001|20261210123519|";
             string tail = "1380360388|00001234|1A2B3C4D|250|1000|05";

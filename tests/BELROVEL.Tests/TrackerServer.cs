@@ -32,6 +32,8 @@ namespace BELROVEL.Tests
             Port = FreePort();
             XDocument config = XDocument.Load(ConfigFile);
             config.Descendants("server").First().SetAttributeValue("port", Port);
+            ServiceAddress = "http://127.0.0.1:" + FreePort() + "/BELROVEL/Down";
+            config.Descendants("baseAddresses").Elements("add").First().SetAttributeValue("baseAddress", ServiceAddress);
             if (configure != null)
                 configure(config);
             config.Save(ConfigFile);
@@ -64,6 +66,11 @@ namespace BELROVEL.Tests
         public string Folder { get; private set; }
 
         public int Port { get; private set; }
+
+        /// <summary>
+        /// The base address of the IDown web service
+        /// </summary>
+        public string ServiceAddress { get; private set; }
 
         public string ConfigFile
         {

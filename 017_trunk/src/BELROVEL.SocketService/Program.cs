@@ -1,9 +1,11 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.ServiceModel;
 using System.Threading;
 using System.Xml.Linq;
 using log4net;
+using BELROVEL.GPSSocketServer.Common;
 using WXJ.SocketFramework.SocketBase;
 
 namespace BELROVEL.SocketService
@@ -13,7 +15,7 @@ namespace BELROVEL.SocketService
         private static ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
-        /// 启动socketFramework配置中的所有服务
+        /// 启动socketFramework配置中的所有服务与下发命令web服务
         /// </summary>
         static void Main(string[] args)
         {
@@ -37,6 +39,10 @@ namespace BELROVEL.SocketService
                 if (!server.Start())
                     log.Error("Failed to start " + (string)ele.Attribute("name"));
             }
+
+            //下发命令web服务
+            ServiceHost host = new ServiceHost(typeof(IMEIFilter));
+            host.Open();
 
             Thread.Sleep(Timeout.Infinite);
         }
