@@ -22,16 +22,15 @@ namespace BELROVEL.Tests
 
         private Process process;
 
-        public TrackerServer(Action<XDocument> configure = null)
+        public TrackerServer(Action<XDocument> configure = null, bool start = true)
         {
             Folder = Path.Combine(Path.GetTempPath(), "belrovel-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "ota"));
             foreach (string file in Directory.GetFiles(BuildFolder))
                 File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
 
-            Port = FreePort();
             XDocument config = XDocument.Load(ConfigFile);
-            config.Descendants("server").First().SetAttributeValue("port", Port);
+            config.Descendants("server").First().SetAttributeValue("port", FreePort());
             ServiceAddress = "http://127.0.0.1:" + FreePort() + "/BELROVEL/Down";
             config.Descendants("baseAddresses").Elements("add").First().SetAttributeValue("baseAddress", ServiceAddress);
             if (configure != null)
@@ -45,6 +44,16 @@ namespace BELROVEL.Tests
             foreach (string model in Models)
                 Execute(string.Format("INSERT INTO Type (TypeName, Model) VALUES ('{0}', '{0}'); INSERT INTO Products (IMEI, TypeID) VALUES ('{1}', last_insert_rowid()); INSERT INTO OrderExec (IMEI) VALUES ('{1}');", model, Imei(model)));
 
+            if (start)
+                Start();
+        }
+
+        /// <summary>
+        /// Starts the server on the port of its config
+        /// </summary>
+        public void Start()
+        {
+            Port = (int)XDocument.Load(ConfigFile).Descendants("server").First().Attribute("port");
             var start = new ProcessStartInfo("mono", "BELROVEL.SocketService.exe") { WorkingDirectory = Folder, UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             process = Process.Start(start);
@@ -140,8 +149,11 @@ namespace BELROVEL.Tests
 
         public void Dispose()
         {
-            process.Kill();
-            process.WaitForExit();
+            if (process != null)
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
             Directory.Delete(Folder, true);
         }
     }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using BELROVEL.OTA.ConfigurationTools.Properties;
+using BELROVEL.Common;
 
 
 namespace BELROVEL.OTA.ConfigurationTools
