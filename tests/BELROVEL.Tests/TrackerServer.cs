@@ -30,7 +30,8 @@ namespace BELROVEL.Tests
                 File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
 
             XDocument config = XDocument.Load(ConfigFile);
-            config.Descendants("server").First().SetAttributeValue("port", FreePort());
+            foreach (XElement server in config.Descendants("server"))
+                server.SetAttributeValue("port", FreePort());
             ServiceAddress = "http://127.0.0.1:" + FreePort() + "/BELROVEL/Down";
             config.Descendants("baseAddresses").Elements("add").First().SetAttributeValue("baseAddress", ServiceAddress);
             if (configure != null)
@@ -54,6 +55,7 @@ namespace BELROVEL.Tests
         public void Start()
         {
             Port = (int)XDocument.Load(ConfigFile).Descendants("server").First().Attribute("port");
+            GateWayPort = (int)XDocument.Load(ConfigFile).Descendants("server").Last().Attribute("port");
             var start = new ProcessStartInfo("mono", "BELROVEL.SocketService.exe") { WorkingDirectory = Folder, UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             process = Process.Start(start);
@@ -75,6 +77,11 @@ namespace BELROVEL.Tests
         public string Folder { get; private set; }
 
         public int Port { get; private set; }
+
+        /// <summary>
+        /// The port of the second server of the config, the GateWay server
+        /// </summary>
+        public int GateWayPort { get; private set; }
 
         /// <summary>
         /// The base address of the IDown web service

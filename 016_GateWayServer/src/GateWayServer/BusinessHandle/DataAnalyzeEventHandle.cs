@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BELROVEL.Model;
-using SuperSocket.SocketBase;
+using WXJ.SocketFramework.SocketBase;
 using System.Reflection;
 using log4net;
 using BELROVEL.DataAccess;
@@ -13,7 +13,7 @@ namespace BELROVEL.GateWayServer
     {
 
         private ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private DBService _DBService = new DBService();
+        private data_Facade _DBService = new data_Facade();
 
         public void EventHandle(ReceiveSession session, StandardProtocol tempData)
         {
@@ -43,7 +43,7 @@ namespace BELROVEL.GateWayServer
                     string classStr = "BELROVEL.AnalyzeHandle." + model.TypeName + "." + tempData.DataProtocolType;
                     string assemblyStr = "BELROVEL.AnalyzeHandle." + model.TypeName + ".dll";
                     Assembly assembly = Assembly.LoadFrom(assemblyStr);
-                    Type type = assembly.GetType(classStr);
+                    System.Type type = assembly.GetType(classStr);
                     MethodInfo method = type.GetMethod("AnalyzeData");
                     Object obj = assembly.CreateInstance(classStr);
                     method.Invoke(obj, new object[] { tempData, model });

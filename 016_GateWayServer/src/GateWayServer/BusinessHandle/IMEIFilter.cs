@@ -49,7 +49,7 @@ namespace BELROVEL.GateWayServer
         {
             try
             {
-                DBService _DBService = new DBService();
+                data_Facade _DBService = new data_Facade();
                 BELROVEL.Model.Product result = _DBService.GetModel(model.IMEI, 0,""); 
                 if (result != null)
                 {

@@ -1,9 +1,9 @@
 using System;
 using System.Text;
-using SuperSocket.SocketBase.Protocol;
+using WXJ.SocketFramework.SocketBase.Protocol;
 using BELROVEL.Common;
 using log4net;
-using SuperSocket.Common;
+using WXJ.SocketFramework.Common;
 using System.Reflection;
 
 namespace BELROVEL.GateWayServer

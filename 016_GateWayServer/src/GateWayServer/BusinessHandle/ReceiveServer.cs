@@ -1,5 +1,5 @@
-using SuperSocket.SocketBase;
-using SuperSocket.SocketBase.Protocol;
+using WXJ.SocketFramework.SocketBase;
+using WXJ.SocketFramework.SocketBase.Protocol;
 
 namespace BELROVEL.GateWayServer
 {

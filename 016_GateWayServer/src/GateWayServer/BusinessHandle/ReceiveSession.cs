@@ -1,6 +1,6 @@
-using SuperSocket.Common;
-using SuperSocket.SocketBase;
-using SuperSocket.SocketBase.Protocol;
+using WXJ.SocketFramework.Common;
+using WXJ.SocketFramework.SocketBase;
+using WXJ.SocketFramework.SocketBase.Protocol;
 using System;
 using System.Collections.Generic;
 using log4net;

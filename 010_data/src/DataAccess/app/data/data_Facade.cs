@@ -15,6 +15,23 @@ namespace BELROVEL.DataAccess
                     select new tempdata { PID = p.PID, imei = p.IMEI, product_model = t.Model, type_id = t.TypeID }).FirstOrDefault();
         }
 
+        /// <summary>
+        /// 设备信息（网关）
+        /// </summary>
+        public Product GetModel(string imei, int pid, string typename)
+        {
+            tempdata m = GetModel(imei);
+            if (m == null)
+                return null;
+
+            Product p = new Product();
+            p.PID = m.PID;
+            p.IMEI = m.imei;
+            p.TypeID = m.type_id;
+            p.TypeName = m.product_model;
+            return p;
+        }
+
         public void insert_data(normal model)
         {
             TraceData r = new TraceData();

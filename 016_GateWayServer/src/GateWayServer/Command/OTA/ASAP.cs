@@ -1,5 +1,5 @@
-using SuperSocket.SocketBase.Command;
-using SuperSocket.SocketBase.Protocol;
+using WXJ.SocketFramework.SocketBase.Command;
+using WXJ.SocketFramework.SocketBase.Protocol;
 using System;
 using System.Text;
 using BELROVEL.Model;
