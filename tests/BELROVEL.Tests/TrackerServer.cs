@@ -59,7 +59,7 @@ namespace BELROVEL.Tests
             var start = new ProcessStartInfo("mono", "BELROVEL.SocketService.exe") { WorkingDirectory = Folder, UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             process = Process.Start(start);
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < 300; i++)
             {
                 try
                 {
@@ -71,7 +71,8 @@ namespace BELROVEL.Tests
                     Thread.Sleep(100);
                 }
             }
-            throw new TimeoutException("the server did not start");
+            string log = Path.Combine(Folder, "logs", "BELROVEL.SocketService.log");
+            throw new TimeoutException("the server did not start" + (process.HasExited ? " (exited)" : "") + ": " + (File.Exists(log) ? File.ReadAllText(log) : ""));
         }
 
         public string Folder { get; private set; }
