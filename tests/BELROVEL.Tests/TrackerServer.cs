@@ -50,7 +50,8 @@ namespace BELROVEL.Tests
         }
 
         /// <summary>
-        /// Starts the server on the port of its config
+        /// Starts the server on the ports of its config, and waits until it listens on them and on the web
+        /// service's, which it opens last
         /// </summary>
         public void Start()
         {
@@ -63,7 +64,7 @@ namespace BELROVEL.Tests
             {
                 try
                 {
-                    new TcpClient("127.0.0.1", Port).Close();
+                    new TcpClient("127.0.0.1", new Uri(ServiceAddress).Port).Close();
                     return;
                 }
                 catch (SocketException)
