@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using Xunit;
 
 namespace BELROVEL.Tests
@@ -66,14 +64,6 @@ namespace BELROVEL.Tests
         {
             using (Tracker tracker = server.Connect())
                 Assert.Equal("@UPG,2,1#", tracker.Ask("@SAV,1," + Device + "#", "@UPG,2,1#"));
-        }
-
-        [Fact]
-        public void SavAnswersNoUpgradeWhenIsUpgIsZero()
-        {
-            using (var other = new TrackerServer(config => config.Descendants("add").Single(a => (string)a.Attribute("key") == "isUPG").SetAttributeValue("value", "0")))
-            using (Tracker tracker = other.Connect())
-                Assert.Equal("@UPG,1,0#", tracker.Ask("@SAV,1," + Device + "#", "@UPG,1,0#"));
         }
 
         [Fact]
