@@ -45,7 +45,6 @@ namespace WXJ.SocketFramework.SocketBase
         void Setup(ServerConfig config);
         void LoadCommands(Assembly commandAssembly);
         bool Start();
-        void Stop();
     }
 
     public abstract class AppServer<TAppSession, TRequestInfo> : IAppServer
@@ -109,15 +108,6 @@ namespace WXJ.SocketFramework.SocketBase
             }
             log.Info(string.Format("{0} listens on port {1}", Config.Name, Config.Port));
             return true;
-        }
-
-        public void Stop()
-        {
-            if (m_ClearIdleSessionTimer != null)
-                m_ClearIdleSessionTimer.Dispose();
-            m_Listener.Stop();
-            foreach (TAppSession session in GetAllSessions())
-                session.Close(CloseReason.ServerClosing);
         }
 
         public IEnumerable<TAppSession> GetAllSessions()
