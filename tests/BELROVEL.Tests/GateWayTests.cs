@@ -44,6 +44,8 @@ namespace BELROVEL.Tests
             using (var client = new Tracker(server.GateWayPort))
             {
                 client.Receive(Welcome.Length);
+                using (var other = new Tracker(server.GateWayPort))
+                    other.Receive(Welcome.Length);
                 client.Send(Frame("AB", "DATA", true));
                 Assert.Equal("Unknown command: AB", Encoding.ASCII.GetString(client.Receive("Unknown command: AB".Length)));
             }

@@ -111,10 +111,14 @@ namespace BELROVEL.OTA.ConfigurationTools
                 {
                     string itemid = CRC.ToHexString(Encoding.ASCII.GetBytes(string.Format("@{0}", _PI.ToString("000"))));
                     r = fs.Read(byData, 0, byData.Length);
+                    if (r <= 0)
+                    {
+                        break;
+                    }
 
-                    string itemdata = CRC.ToHexString(byData);
+                    string itemdata = CRC.ToHexString(byData.Take(r).ToArray());
                     int l = itemdata.Length / 2;
-                    string len = (Convert.ToInt16(l / 256).ToString()).PadLeft(2, '0') + (Convert.ToInt16(l - (l / 256) * 256).ToString()).PadLeft(2, '0');
+                    string len = (Convert.ToInt16(l / 256).ToString("X2")) + (Convert.ToInt16(l - (l / 256) * 256).ToString("X2"));
                     string HEX_CRC = CRC.ToHexString(Encoding.ASCII.GetBytes(string.Format("{0}#", CRC.GetCRC(itemdata))));
 
                     StringBuilder sb = new StringBuilder();
@@ -129,10 +133,6 @@ namespace BELROVEL.OTA.ConfigurationTools
                         rtxt_Log.AppendText(string.Format("{0}{1} {2}\r\n", " --> ", _PI.ToString("000"), "Package Item"));
                     }));
                     SetProgressBar(2);
-                    if (r <= 0)
-                    {
-                        break;
-                    }
                 }
             }
         }

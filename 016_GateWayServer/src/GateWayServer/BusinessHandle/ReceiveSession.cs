@@ -48,7 +48,7 @@ namespace BELROVEL.GateWayServer
             //检察链路中是否存在相同的IMEI
             foreach (ReceiveSession theSession in AppServer.GetAllSessions())
             {
-                if (theSession.IMEI == this.IMEI && theSession.SessionID != this.SessionID)
+                if (!string.IsNullOrEmpty(this.IMEI) && theSession.IMEI == this.IMEI && theSession.SessionID != this.SessionID)
                 {
                     theSession.Close();
                 }
