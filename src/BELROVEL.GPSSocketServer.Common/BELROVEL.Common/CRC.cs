@@ -11,7 +11,7 @@ namespace BELROVEL.Common
         /// <summary>
         /// 十六进制字符串转换为byte
         /// </summary>
-        public static byte[] GetStringToToHexByte(string hexString)
+        public static byte[] GetStringToHexByte(string hexString)
         {
             return Utils.HexToByte(hexString);
         }
@@ -29,7 +29,7 @@ namespace BELROVEL.Common
         /// </summary>
         public static string GetCRC(string hexString)
         {
-            return GetCRC16(GetStringToToHexByte(hexString)).ToString("X4");
+            return GetCRC16(GetStringToHexByte(hexString)).ToString("X4");
         }
 
         /// <summary>

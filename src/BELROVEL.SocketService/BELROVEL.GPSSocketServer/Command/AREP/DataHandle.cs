@@ -32,8 +32,8 @@ namespace BELROVEL.GPSSocketServer.Command.AREP
 
                 string _data = _split[2].Substring(0, _split[2].Length - 1);
 
-                string _strTrackDatas = OTA.PackageItemDataBin(string.IsNullOrEmpty(session.product_model) ? "AVL" : session.product_model, _data);
-                byte[] hexbyte = CRC.GetStringToToHexByte(_strTrackDatas);
+                string _strItemData = OTA.PackageItemDataBin(string.IsNullOrEmpty(session.product_model) ? "AVL" : session.product_model, _data);
+                byte[] hexbyte = CRC.GetStringToHexByte(_strItemData);
                 if (hexbyte.Length > 0)
                     session.Send(hexbyte, 0, hexbyte.Length);
                 else

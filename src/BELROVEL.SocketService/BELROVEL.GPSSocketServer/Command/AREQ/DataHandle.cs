@@ -38,12 +38,12 @@ namespace BELROVEL.GPSSocketServer.Command.AREQ
             try
             {
                 string sContent = Encoding.Default.GetString(requestInfo.Body, 0, requestInfo.Body.Length).Trim(new char[] { '\0' });
-                string[] sAOTData = sContent.Split(new char[] { ',' });
-                string sSerialCode = sAOTData[2].Substring(0, sAOTData[2].Length - 1);
+                string[] sOTAData = sContent.Split(new char[] { ',' });
+                string sSerialCode = sOTAData[2].Substring(0, sOTAData[2].Length - 1);
                 string msg = OTA.PackageItemData(
                     string.IsNullOrEmpty(session.product_model) ? "AVL" : session.product_model
                     , sSerialCode);
-                var msgByte = CRC.GetStringToToHexByte(msg);
+                var msgByte = CRC.GetStringToHexByte(msg);
 
                 if (msgByte.Length > 0)//读取到数据包
                 {

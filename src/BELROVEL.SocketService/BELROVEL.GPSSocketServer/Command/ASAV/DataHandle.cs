@@ -13,7 +13,7 @@ namespace BELROVEL.GPSSocketServer.Command.ASAV
 
         public override string Name
         {
-            get { return ("40-53-41-56"); } 
+            get { return "40-53-41-56"; } 
         }
 
         public override void ExecuteCommand(GPSSession session, BinaryRequestInfo requestInfo)
@@ -21,7 +21,7 @@ namespace BELROVEL.GPSSocketServer.Command.ASAV
             try
             {
                 
-                if("1"==ConfigurationManager.AppSettings["isUPG"].ToString())
+                if("1"==ConfigurationManager.AppSettings["isUPG"])
                 {
                     session.Send("@UPG,2,1#");
                 }

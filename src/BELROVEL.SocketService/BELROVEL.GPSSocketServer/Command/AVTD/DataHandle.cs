@@ -27,7 +27,7 @@ namespace BELROVEL.GPSSocketServer.Command.AVTD
         {
             try
             {
-                string pkg = System.Text.Encoding.Default.GetString(requestInfo.Body, 0, requestInfo.Body.Length);
+                string pkg = Encoding.Default.GetString(requestInfo.Body, 0, requestInfo.Body.Length);
                 var str = pkg.Trim('\0');
                 var strs = str.Split(',');
 

@@ -33,7 +33,7 @@ namespace BELROVEL.GPSSocketServer.Command.DD
             {
                 #region 解析报文
 
-                string server_time = System.DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss.FFF");
+                string server_time = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss.FFF");
 
                 string message = Encoding.Default.GetString(requestInfo.Body, 0, requestInfo.Body.Length).Trim('\0');
 
@@ -107,14 +107,14 @@ namespace BELROVEL.GPSSocketServer.Command.DD
 
         public void model_EventTempData(tempdata _temp)
         {
-            string space_name = "BELROVEL." + _temp.product_model + ".DD.AnalyzeHandle";
-            string dll_path = "BELROVEL." + _temp.product_model + ".DD.dll";
-            Assembly assembly = Assembly.LoadFrom(dll_path);
-            Type type = assembly.GetType(space_name);
-            MethodInfo funInfo = type.GetMethod("AnalyzeData");
+            string className = "BELROVEL." + _temp.product_model + ".DD.AnalyzeHandle";
+            string dllfile = "BELROVEL." + _temp.product_model + ".DD.dll";
+            Assembly assembly = Assembly.LoadFrom(dllfile);
+            Type type = assembly.GetType(className);
+            MethodInfo methodInfo = type.GetMethod("AnalyzeData");
 
-            object obj = assembly.CreateInstance(space_name);
-            funInfo.Invoke(obj, new object[] { _temp });
+            object obj = assembly.CreateInstance(className);
+            methodInfo.Invoke(obj, new object[] { _temp });
         }
 
         /// <summary>

@@ -13,9 +13,9 @@ using BELROVEL.GPSSocketServer.Common;
 
 namespace BELROVEL.GPSSocketServer.Command.DT
 {
-    public class DataHandle : WXJ.SocketFramework.SocketBase.Command.CommandBase<GPSSession, WXJ.SocketFramework.SocketBase.Protocol.BinaryRequestInfo>
+    public class DataHandle : CommandBase<GPSSession, BinaryRequestInfo>
     {
-        private ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+        private ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         public override string Name
         {
@@ -76,11 +76,11 @@ namespace BELROVEL.GPSSocketServer.Command.DT
         {
             string className = "BELROVEL." + _temp.product_model + ".DT.AnalyzeHandle";
             string dllfile = "BELROVEL." + _temp.product_model + ".DT.dll";
-            Assembly asm = Assembly.LoadFrom(dllfile);
-            Type type = asm.GetType(className);
-            MethodInfo m = type.GetMethod("AnalyzeData");
-            object o = asm.CreateInstance(className);
-            m.Invoke(o, new object[] { _temp });
+            Assembly assembly = Assembly.LoadFrom(dllfile);
+            Type type = assembly.GetType(className);
+            MethodInfo methodInfo = type.GetMethod("AnalyzeData");
+            object obj = assembly.CreateInstance(className);
+            methodInfo.Invoke(obj, new object[] { _temp });
         }
 
 

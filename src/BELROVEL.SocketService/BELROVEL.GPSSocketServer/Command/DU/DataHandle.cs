@@ -28,9 +28,9 @@ namespace BELROVEL.GPSSocketServer.Command.DU
             {
                 tempdata _temp = new tempdata();
                 _temp.data_body = requestInfo.Body;
-                byte[] tempByte = new byte[15];
-                Array.Copy(requestInfo.Body, 2, tempByte, 0, tempByte.Length);
-                _temp.imei = Encoding.ASCII.GetString(tempByte);
+                byte[] imei = new byte[15];
+                Array.Copy(requestInfo.Body, 2, imei, 0, imei.Length);
+                _temp.imei = Encoding.ASCII.GetString(imei);
                 if (IMEIFilter.GetIMEIContains(ref _temp))
                 {
                     if (string.IsNullOrEmpty(_temp.product_model))
@@ -62,13 +62,13 @@ namespace BELROVEL.GPSSocketServer.Command.DU
 
         public void model_EventTempData(tempdata _temp)
         {
-            string S_class = "BELROVEL." + _temp.product_model + ".DU.AnalyzeHandle";
-            string sdllpath = "BELROVEL." + _temp.product_model + ".DU.dll";
-            Assembly asmb = Assembly.LoadFrom(sdllpath);
-            Type MyType = asmb.GetType(S_class);
-            MethodInfo MyMethodInfo = MyType.GetMethod("AnalyzeData");
-            object temp = asmb.CreateInstance(S_class);
-            MyMethodInfo.Invoke(temp, new object[] { _temp });
+            string className = "BELROVEL." + _temp.product_model + ".DU.AnalyzeHandle";
+            string dllfile = "BELROVEL." + _temp.product_model + ".DU.dll";
+            Assembly assembly = Assembly.LoadFrom(dllfile);
+            Type type = assembly.GetType(className);
+            MethodInfo methodInfo = type.GetMethod("AnalyzeData");
+            object obj = assembly.CreateInstance(className);
+            methodInfo.Invoke(obj, new object[] { _temp });
         }
 
         private void DownData(GPSSession session, string imei)

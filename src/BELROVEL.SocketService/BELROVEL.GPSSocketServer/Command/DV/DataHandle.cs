@@ -86,15 +86,15 @@ namespace BELROVEL.GPSSocketServer.Command.DV
 
         public void model_EventTempData(tempdata _temp)
         {
-            string NAMESPACE = "BELROVEL." + _temp.product_model + ".DV.AnalyzeHandle";
-            string DLL = "BELROVEL." + _temp.product_model + ".DV.dll";
+            string className = "BELROVEL." + _temp.product_model + ".DV.AnalyzeHandle";
+            string dllfile = "BELROVEL." + _temp.product_model + ".DV.dll";
 
-            Assembly assembly = Assembly.LoadFrom(DLL);
-            Type type = assembly.GetType(NAMESPACE);
+            Assembly assembly = Assembly.LoadFrom(dllfile);
+            Type type = assembly.GetType(className);
             MethodInfo methodInfo = type.GetMethod("AnalyzeData");
 
-            object o = assembly.CreateInstance(NAMESPACE);
-            methodInfo.Invoke(o, new object[] { _temp });
+            object obj = assembly.CreateInstance(className);
+            methodInfo.Invoke(obj, new object[] { _temp });
         }
 
 
