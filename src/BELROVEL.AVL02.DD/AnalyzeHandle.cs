@@ -52,12 +52,12 @@ namespace BELROVEL.AVL02.DD
                     model.Length = Convert.ToInt32(list[0].Substring(2, 2), 16);
 
                     var gpsArray = list[1].Split(',');
-                    model.Alram = gpsArray[0].Substring(0, 2).ToString();
+                    model.Alram = gpsArray[0].Substring(0, 2);
                     if (gpsArray.Count() > 10)
                     {
                         model.GPRMCState = gpsArray[2];
                         model.Lat = Utils.GetLat(gpsArray[3], gpsArray[4]);
-                        model.NS = gpsArray[4]; ;
+                        model.NS = gpsArray[4];
                         model.Lng = Utils.GetLng(gpsArray[5], gpsArray[6]);
                         model.WE = gpsArray[6];
                         model.Speed = Utils.GetDecimal(gpsArray[7]);

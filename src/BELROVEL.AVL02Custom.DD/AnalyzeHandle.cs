@@ -38,39 +38,38 @@ namespace BELROVEL.AVL02Custom.DD
         {
             try
             {
-                string Message = model.Message;
-                string[] MessageArray1 = Message.Split('|');
+                string[] list = model.Message.Split('|');
 
-                if (MessageArray1.Count() >= 12)
+                if (list.Count() >= 12)
                 {
-                    model.Length = Convert.ToInt32(MessageArray1[0].Substring(2, 2), 16);
-                    string[] MessageArray2 = MessageArray1[1].Split(',');
-                    model.Alram = MessageArray2[0].Substring(0, 2).ToString();
-                    if (MessageArray2.Count() > 10)
+                    model.Length = Convert.ToInt32(list[0].Substring(2, 2), 16);
+                    string[] gpsArray = list[1].Split(',');
+                    model.Alram = gpsArray[0].Substring(0, 2);
+                    if (gpsArray.Count() > 10)
                     {
-                        model.GPRMCState = MessageArray2[2];
-                        model.Lat = Utils.GetLat(MessageArray2[3], MessageArray2[4]);
-                        model.NS = MessageArray2[4];
-                        model.Lng = Utils.GetLng(MessageArray2[5], MessageArray2[6]);
-                        model.WE = MessageArray2[6];
-                        model.Speed = Utils.GetDecimal(MessageArray2[7]);
-                        model.Direction = Utils.GetDecimal(MessageArray2[8]);
-                        model.TrackerTime = Utils.stringTodatetime(MessageArray2[9], MessageArray2[1]);
+                        model.GPRMCState = gpsArray[2];
+                        model.Lat = Utils.GetLat(gpsArray[3], gpsArray[4]);
+                        model.NS = gpsArray[4];
+                        model.Lng = Utils.GetLng(gpsArray[5], gpsArray[6]);
+                        model.WE = gpsArray[6];
+                        model.Speed = Utils.GetDecimal(gpsArray[7]);
+                        model.Direction = Utils.GetDecimal(gpsArray[8]);
+                        model.TrackerTime = Utils.stringTodatetime(gpsArray[9], gpsArray[1]);
                     }
-                    model.PDOP = Utils.GetDecimal(MessageArray1[2]);
-                    model.HDOP = Utils.GetDecimal(MessageArray1[3]);
-                    model.VDOP = Utils.GetDecimal(MessageArray1[4]);
-                    model.Status = MessageArray1[5];
-                    model.RTC = DateTime.ParseExact(MessageArray1[6], "yyyyMMddHHmmss", null);
-                    model.VCS = MessageArray1[9].Substring(0, 1);
-                    model.VBV = Utils.GetDecimal(MessageArray1[9].Substring(1, 3));
-                    model.VCV = Utils.GetDecimal(MessageArray1[9].Substring(4));
-                    model.ADA = Utils.GetDecimal(MessageArray1[10].Substring(0, 4));
-                    model.ADB = Utils.GetDecimal(MessageArray1[10].Substring(4));
-                    model.LACCI = MessageArray1[11];
-                    model.Temperature = Utils.GetDecimal(MessageArray1[12])/10;
-                    model.Mileage = Utils.GetDecimal(MessageArray1[13]);
-                    model.Serial = MessageArray1[14];
+                    model.PDOP = Utils.GetDecimal(list[2]);
+                    model.HDOP = Utils.GetDecimal(list[3]);
+                    model.VDOP = Utils.GetDecimal(list[4]);
+                    model.Status = list[5];
+                    model.RTC = DateTime.ParseExact(list[6], "yyyyMMddHHmmss", null);
+                    model.VCS = list[9].Substring(0, 1);
+                    model.VBV = Utils.GetDecimal(list[9].Substring(1, 3));
+                    model.VCV = Utils.GetDecimal(list[9].Substring(4));
+                    model.ADA = Utils.GetDecimal(list[10].Substring(0, 4));
+                    model.ADB = Utils.GetDecimal(list[10].Substring(4));
+                    model.LACCI = list[11];
+                    model.Temperature = Utils.GetDecimal(list[12])/10;
+                    model.Mileage = Utils.GetDecimal(list[13]);
+                    model.Serial = list[14];
                     model.RFID = "";
                 }
                 return true;

@@ -20,7 +20,7 @@ namespace BELROVEL.AVL08.DU
     {
         ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        public void AnalyzeData(BELROVEL.Model.tempdata temp)
+        public void AnalyzeData(tempdata temp)
         {
             // 解析DU数据
             string data = Encoding.Default.GetString(temp.data_body, 0, temp.data_body.Length).Trim('\0');
@@ -53,8 +53,7 @@ namespace BELROVEL.AVL08.DU
                     throw new ArgumentException("Invalid device id or photo time in packet.");
                 }
 
-                string picPath = "";
-                picPath = string.Format("{0}\\{1}\\{2}\\", ConfigurationManager.AppSettings["img"], devId, DateTime.Now.ToString("yyyyMM")).Replace('\\', Path.DirectorySeparatorChar);
+                string picPath = string.Format("{0}\\{1}\\{2}\\", ConfigurationManager.AppSettings["img"], devId, DateTime.Now.ToString("yyyyMM")).Replace('\\', Path.DirectorySeparatorChar);
 
                 try
                 {

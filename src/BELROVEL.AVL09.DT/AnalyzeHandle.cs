@@ -16,20 +16,20 @@ namespace BELROVEL.AVL09.DT
         {
             try
             {
-                schoolbus_normal aLK = new schoolbus_normal();
-                aLK.ServerTime = Convert.ToDateTime(temp.server_time);
-                aLK.IMEI = temp.imei;
-                aLK.PID = temp.PID;
-                aLK.TypeID = temp.type_id;
+                schoolbus_normal model = new schoolbus_normal();
+                model.ServerTime = Convert.ToDateTime(temp.server_time);
+                model.IMEI = temp.imei;
+                model.PID = temp.PID;
+                model.TypeID = temp.type_id;
 
-                aLK.Lat = (decimal)0;
-                aLK.Lng = (decimal)0;
-                aLK.data_body = temp.data_body;
+                model.Lat = 0;
+                model.Lng = 0;
+                model.data_body = temp.data_body;
 
-                if (ProtocolAnalyze(ref aLK))
+                if (ProtocolAnalyze(ref model))
                 {
                     data_Facade df = new data_Facade();
-                    df.insert_schoolbus_normal(aLK);
+                    df.insert_schoolbus_normal(model);
                 }
             }
             catch (Exception e)
@@ -65,16 +65,13 @@ namespace BELROVEL.AVL09.DT
         {
             try
             {
-                string length = BitConverter.ToString(model.data_body, 2, 2).Replace("-", "");
-                int lth = Convert.ToInt32(length, 16);
+                model.IMEI = Encoding.Default.GetString(model.data_body, 4, 15).Trim('\0');
 
-                model.IMEI = System.Text.Encoding.Default.GetString(model.data_body, 4, 15).Trim('\0');
+                model.RTC = DateTime.ParseExact(Encoding.Default.GetString(model.data_body, 20, 14).Trim('\0'), "yyyyMMddHHmmss", null);
 
-                model.RTC = DateTime.ParseExact(System.Text.Encoding.Default.GetString(model.data_body, 20, 14).Trim('\0'), "yyyyMMddHHmmss", null);
+                model.Lat = Utils.GetDTLat(Encoding.Default.GetString(model.data_body, 35, 19).Trim('\0').Substring(0, 9));
 
-                model.Lat = Utils.GetDTLat(System.Text.Encoding.Default.GetString(model.data_body, 35, 19).Trim('\0').Substring(0, 9));
-
-                model.Lng = Utils.GetDTLng(System.Text.Encoding.Default.GetString(model.data_body, 35, 19).Trim('\0').Substring(9));
+                model.Lng = Utils.GetDTLng(Encoding.Default.GetString(model.data_body, 35, 19).Trim('\0').Substring(9));
 
                 string length_Tag = BitConverter.ToString(model.data_body, 55, 1).Replace("-", "");
                 int lth_Tag = Convert.ToInt32(length_Tag, 16);
@@ -86,7 +83,7 @@ namespace BELROVEL.AVL09.DT
                 model.Tag = lst_Tagid.Trim(',');
                 return true;
             }
-            catch (Exception e)
+            catch
             {
 
                 return false;                
@@ -99,11 +96,11 @@ namespace BELROVEL.AVL09.DT
         {
             try
             {
-                model.RTC = DateTime.ParseExact(System.Text.Encoding.Default.GetString(model.data_body, 20, 14).Trim('\0'), "yyyyMMddHHmmss", null);
+                model.RTC = DateTime.ParseExact(Encoding.Default.GetString(model.data_body, 20, 14).Trim('\0'), "yyyyMMddHHmmss", null);
 
-                model.lat = Utils.GetDTLat(System.Text.Encoding.Default.GetString(model.data_body, 35, 19).Trim('\0').Substring(0, 9));
+                model.lat = Utils.GetDTLat(Encoding.Default.GetString(model.data_body, 35, 19).Trim('\0').Substring(0, 9));
 
-                model.lng = Utils.GetDTLng(System.Text.Encoding.Default.GetString(model.data_body, 35, 19).Trim('\0').Substring(9));
+                model.lng = Utils.GetDTLng(Encoding.Default.GetString(model.data_body, 35, 19).Trim('\0').Substring(9));
 
                 string length_Tag = BitConverter.ToString(model.data_body, 55, 1).Replace("-", "");
                 int lth_Tag = Convert.ToInt32(length_Tag, 16);

@@ -18,30 +18,30 @@ namespace BELROVEL.AVL09.DU
 {
     public class AnalyzeHandle
     {
-        private log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        private ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         public void AnalyzeData(tempdata temp)
         {
             int len_body = temp.data_body.Length;
             int padding = 0;
 
-            byte[] dt = new byte[5];
+            byte[] photoTime = new byte[5];
             byte[] pNum = new byte[3]; //当前包
             byte[] pTotal = new byte[3];
 
-            Array.Copy(temp.data_body, 17, dt, 0, dt.Length);
-            Array.Copy(temp.data_body, 22, pNum, 0, pNum.Length);
-            Array.Copy(temp.data_body, 25, pTotal, 0, pTotal.Length);
-            string strDate = Encoding.ASCII.GetString(dt);
-            string strPNum = Encoding.ASCII.GetString(pNum);            
-            string strPTotal = Encoding.ASCII.GetString(pTotal);
+            Array.Copy(temp.data_body, 17, photoTime, 0, photoTime.Length);
+            Array.Copy(temp.data_body, 22, pTotal, 0, pTotal.Length);
+            Array.Copy(temp.data_body, 25, pNum, 0, pNum.Length);
+            string strPhotoTime = Encoding.ASCII.GetString(photoTime);
+            string strPTotal = Encoding.ASCII.GetString(pTotal);            
+            string strPNum = Encoding.ASCII.GetString(pNum);
 
             byte[] imgTime;
             byte[] imgLatlng;
             byte[] data;
             string strImgTime;
             string strImgLatlng;
-            if (strPTotal == "001")
+            if (strPNum == "001")
             {
                 imgTime = new byte[12];
                 imgLatlng = new byte[19];
@@ -66,7 +66,7 @@ namespace BELROVEL.AVL09.DU
                 strImgLatlng = "";
             }
 
-            if (!IsFileNamePart(temp.imei) || !IsFileNamePart(strDate) || !IsFileNamePart(strPNum))
+            if (!IsFileNamePart(temp.imei) || !IsFileNamePart(strPhotoTime) || !IsFileNamePart(strPTotal))
             {
                 log.Error("Invalid image packet name fields from " + temp.imei);
                 return;
@@ -84,7 +84,7 @@ namespace BELROVEL.AVL09.DU
                 path = string.Format("{3}\\{0}\\{1}\\{2}\\", "IMG", temp.imei, DateTime.Now.ToString("yyyyMM"), Directory.GetCurrentDirectory());
                 Directory.CreateDirectory(path);
             }
-            tempFileFullPath = string.Format("{0}\\{1}_{2}_{3}.xml", path, DateTime.Now.ToString("yyyyMMdd"), strDate, strPNum).Replace('\\', Path.DirectorySeparatorChar);
+            tempFileFullPath = string.Format("{0}\\{1}_{2}_{3}.xml", path, DateTime.Now.ToString("yyyyMMdd"), strPhotoTime, strPTotal).Replace('\\', Path.DirectorySeparatorChar);
 
             if (!File.Exists(tempFileFullPath))
             {
@@ -92,7 +92,7 @@ namespace BELROVEL.AVL09.DU
             }
 
             string strdata = BitConverter.ToString(data, 0, data.Length).Replace("-", "");
-            GenerateTempData(tempFileFullPath, temp.imei, strPTotal, strPNum, strImgTime, strImgLatlng, strdata);
+            GenerateTempData(tempFileFullPath, temp.imei, strPNum, strPTotal, strImgTime, strImgLatlng, strdata);
 
             if (strPTotal == strPNum)
             {

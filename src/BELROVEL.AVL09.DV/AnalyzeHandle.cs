@@ -22,30 +22,30 @@ namespace BELROVEL.AVL09.DV
         {
             int temlen = temp.data_body.Length;
             int index = 0;
-            byte[] imei, pNum, pTotal;
-            imei = new byte[5];
+            byte[] photoTime, pNum, pTotal;
+            photoTime = new byte[5];
             pNum = new byte[3];
             pTotal = new byte[3];
-            Array.Copy(temp.data_body, 17, imei, 0, imei.Length);
-            Array.Copy(temp.data_body, 22, pNum, 0, pNum.Length);
-            Array.Copy(temp.data_body, 25, pTotal, 0, pTotal.Length);
+            Array.Copy(temp.data_body, 17, photoTime, 0, photoTime.Length);
+            Array.Copy(temp.data_body, 22, pTotal, 0, pTotal.Length);
+            Array.Copy(temp.data_body, 25, pNum, 0, pNum.Length);
 
-            string imeistr = Encoding.ASCII.GetString(imei);
-            string pNumStr = Encoding.ASCII.GetString(pNum);
+            string photoTimeStr = Encoding.ASCII.GetString(photoTime);
             string pTotalStr = Encoding.ASCII.GetString(pTotal);
-            byte[] data, data1, data2;
-            string imgTime, imglaglatStr;
-            if (pTotalStr == "001")
+            string pNumStr = Encoding.ASCII.GetString(pNum);
+            byte[] data, imgTimeData, imgLatlngData;
+            string imgTime, imgLatlngStr;
+            if (pNumStr == "001")
             {
-                data1 = new byte[12];
-                data2 = new byte[19];
+                imgTimeData = new byte[12];
+                imgLatlngData = new byte[19];
                 data = new byte[temlen - 62];
                 index = 59;
-                Array.Copy(temp.data_body, 28, data1, 0, data1.Length);
-                Array.Copy(temp.data_body, 40, data2, 0, data2.Length);
+                Array.Copy(temp.data_body, 28, imgTimeData, 0, imgTimeData.Length);
+                Array.Copy(temp.data_body, 40, imgLatlngData, 0, imgLatlngData.Length);
                 Array.Copy(temp.data_body, index, data, 0, data.Length);
-                imgTime = Encoding.ASCII.GetString(data1).Trim();
-                imglaglatStr = Encoding.ASCII.GetString(data2).Trim();
+                imgTime = Encoding.ASCII.GetString(imgTimeData).Trim();
+                imgLatlngStr = Encoding.ASCII.GetString(imgLatlngData).Trim();
             }
             else
             {
@@ -53,22 +53,21 @@ namespace BELROVEL.AVL09.DV
                 index = 28;
                 Array.Copy(temp.data_body, index, data, 0, data.Length);
                 imgTime = "";
-                imglaglatStr = "";
+                imgLatlngStr = "";
             }
-            string path = "";
-            path = string.Format("{0}\\{1}\\{2}\\", ConfigurationManager.AppSettings["img"], temp.imei, DateTime.Now.ToString("yyyyMM")).Replace('\\', Path.DirectorySeparatorChar);
+            string path = string.Format("{0}\\{1}\\{2}\\", ConfigurationManager.AppSettings["img"], temp.imei, DateTime.Now.ToString("yyyyMM")).Replace('\\', Path.DirectorySeparatorChar);
 
             try
             {
-                System.IO.Directory.CreateDirectory(path);
+                Directory.CreateDirectory(path);
             }
             catch
             {
                 path = string.Format("{3}\\{0}\\{1}\\{2}\\", "IMG", temp.imei, DateTime.Now.ToString("yyyyMM"), Directory.GetCurrentDirectory());
-                System.IO.Directory.CreateDirectory(path);
+                Directory.CreateDirectory(path);
             }
 
-            string xmlpath = string.Format("{0}\\{1}_{2}_{3}.xml", path, DateTime.Now.ToString("yyyyMMdd"), imeistr, pNumStr.ToString()).Replace('\\', Path.DirectorySeparatorChar);
+            string xmlpath = string.Format("{0}\\{1}_{2}_{3}.xml", path, DateTime.Now.ToString("yyyyMMdd"), photoTimeStr, pTotalStr).Replace('\\', Path.DirectorySeparatorChar);
             if (!File.Exists(xmlpath))
             {
                 HandleBeforePicture(path);
@@ -78,7 +77,7 @@ namespace BELROVEL.AVL09.DV
             string dataHex = BitConverter.ToString(data, 0, data.Length).Replace("-", "");
 
 
-            GenerateTempData(xmlpath, temp.imei, pTotalStr, pNumStr, imgTime, imglaglatStr, dataHex);
+            GenerateTempData(xmlpath, temp.imei, pNumStr, pTotalStr, imgTime, imgLatlngStr, dataHex);
 
             if (pTotalStr == pNumStr)
             {

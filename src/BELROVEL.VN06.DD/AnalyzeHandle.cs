@@ -48,24 +48,23 @@ namespace BELROVEL.VN06.DD
         {
             try
             {
-                string message = model.Message;
-                string[] arr = message.Split('|');
+                string[] arr = model.Message.Split('|');
 
                 if (arr.Count() >= 12)
                 {
                     model.Length = Convert.ToInt32(arr[0].Substring(2, 2), 16);
-                    string[] olddata = arr[1].Split(',');
-                    model.Alram = olddata[0].Substring(0, 2).ToString();
-                    if (olddata.Count() > 10)
+                    string[] gpsArray = arr[1].Split(',');
+                    model.Alram = gpsArray[0].Substring(0, 2);
+                    if (gpsArray.Count() > 10)
                     {
-                        model.GPRMCState = olddata[2];
-                        model.Lat = Utils.GetLat(olddata[3], olddata[4]);
-                        model.NS = olddata[4];
-                        model.Lng = Utils.GetLng(olddata[5], olddata[6]);
-                        model.WE = olddata[6];
-                        model.Speed = Utils.GetDecimal(olddata[7]);
-                        model.Direction = Utils.GetDecimal(olddata[8]);
-                        model.TrackerTime = Utils.stringTodatetime(olddata[9], olddata[1]);
+                        model.GPRMCState = gpsArray[2];
+                        model.Lat = Utils.GetLat(gpsArray[3], gpsArray[4]);
+                        model.NS = gpsArray[4];
+                        model.Lng = Utils.GetLng(gpsArray[5], gpsArray[6]);
+                        model.WE = gpsArray[6];
+                        model.Speed = Utils.GetDecimal(gpsArray[7]);
+                        model.Direction = Utils.GetDecimal(gpsArray[8]);
+                        model.TrackerTime = Utils.stringTodatetime(gpsArray[9], gpsArray[1]);
                     }
                     model.PDOP = Utils.GetDecimal(arr[2]);
                     model.HDOP = Utils.GetDecimal(arr[3]);
