@@ -11,65 +11,65 @@ namespace BELROVEL.OTA
         public bool IsExistFirmware(string terminalType)
         {
             string fileName = string.Format(@"{0}\{1}.xml", ResourcePath, terminalType);
-            if (System.IO.File.Exists(fileName))
+            if (File.Exists(fileName))
                 return true;
             return false;
         }
 
-        public string GetFirmwareVision(string terminalType)
+        public string GetFirmwareVersion(string terminalType)
         {
             string fileName = string.Format(@"{0}\{1}.xml", ResourcePath, terminalType);
             XDocument doc = LoadDocument(fileName);
-            string vision = doc.Elements("Bin").First().Attribute("version").Value;
-            return vision;
+            string version = doc.Elements("Bin").First().Attribute("version").Value;
+            return version;
         }
 
         public string GetFirmwareTotalPackage(string terminalType)
         {
             string fileName = string.Format(@"{0}\{1}.xml", ResourcePath, terminalType);
             XDocument doc = LoadDocument(fileName);
-            string vision = doc.Elements("Bin").First().Attribute("packagenumber").Value;
-            return vision;
+            string packageNumber = doc.Elements("Bin").First().Attribute("packagenumber").Value;
+            return packageNumber;
         }
 
         public string GetFirmwareItem(string terminalType, string itemID)
         {
             string fileName = string.Format(@"{0}\{1}.xml", ResourcePath, terminalType);
             XDocument doc = LoadDocument(fileName);
-            string vision = doc.Elements("Bin").Elements("packageitem").Elements("item").Where(t=>t.Attribute("itemid").Value==itemID).First().Attribute("itemdata").Value;
-            return vision;
+            string itemData = doc.Elements("Bin").Elements("packageitem").Elements("item").Where(t=>t.Attribute("itemid").Value==itemID).First().Attribute("itemdata").Value;
+            return itemData;
         }
 
         public bool IsExistConfiguration(string terminalType)
         {
             string fileName = string.Format(@"{0}\{1}.bin.xml", ResourcePath, terminalType);
-            if (System.IO.File.Exists(fileName))
+            if (File.Exists(fileName))
                 return true;
             return false;
         }
 
-        public string GetConfigurationVision(string terminalType)
+        public string GetConfigurationVersion(string terminalType)
         {
             string fileName = string.Format(@"{0}\{1}.bin.xml", ResourcePath, terminalType);
             XDocument doc = LoadDocument(fileName);
-            string vision = doc.Elements("Bin").First().Attribute("version").Value;
-            return vision;
+            string version = doc.Elements("Bin").First().Attribute("version").Value;
+            return version;
         }
 
         public string GetConfigurationTotalPackage(string terminalType)
         {
             string fileName = string.Format(@"{0}\{1}.bin.xml", ResourcePath, terminalType);
             XDocument doc = LoadDocument(fileName);
-            string vision = doc.Elements("Bin").First().Attribute("packagenumber").Value;
-            return vision;
+            string packageNumber = doc.Elements("Bin").First().Attribute("packagenumber").Value;
+            return packageNumber;
         }
 
         public string GetConfigurationItem(string terminalType, string itemID)
         {
             string fileName = string.Format(@"{0}\{1}.bin.xml", ResourcePath, terminalType);
             XDocument doc = LoadDocument(fileName);
-            string vision = doc.Elements("Bin").Elements("packageitem").Elements("item").Where(t=>t.Attribute("itemid").Value==itemID).First().Attribute("itemdata").Value;
-            return vision;
+            string itemData = doc.Elements("Bin").Elements("packageitem").Elements("item").Where(t=>t.Attribute("itemid").Value==itemID).First().Attribute("itemdata").Value;
+            return itemData;
         }
 
         private static XDocument LoadDocument(string fileName)

@@ -19,7 +19,7 @@ namespace BELROVEL.GateWayServer
         //不存在则数据库查找
         //存在则添加到GLOBAL_ON_LINE_IMEI并返回相关的model数据
         //不存在则返回false
-        public static bool GetIMEIContains(ref BELROVEL.Model.Product model)
+        public static bool GetIMEIContains(ref Product model)
         {
             try
             {
@@ -45,12 +45,12 @@ namespace BELROVEL.GateWayServer
             return false;
         }
 
-        public static bool ResetIMEIHash(ref BELROVEL.Model.Product model)
+        public static bool ResetIMEIHash(ref Product model)
         {
             try
             {
                 data_Facade _DBService = new data_Facade();
-                BELROVEL.Model.Product result = _DBService.GetModel(model.IMEI, 0,""); 
+                Product result = _DBService.GetModel(model.IMEI, 0,""); 
                 if (result != null)
                 {
                     model.PID = result.PID;

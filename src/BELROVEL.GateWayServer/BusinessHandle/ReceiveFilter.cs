@@ -22,11 +22,11 @@ namespace BELROVEL.GateWayServer
 
         protected override int GetBodyLengthFromHeader(byte[] header, int offset, int length)
         {
-            int length1 = (header[offset + 2] * 256) + (header[offset + 3]);
+            int bodyLength = (header[offset + 2] * 256) + (header[offset + 3]);
             //防止错误的数据攻击服务端
             //数据包不可大于1024
             //数据包应该大于0(应为协议头未知),所以不检查
-            if (length1 > 1024)
+            if (bodyLength > 1024)
             {
                 string hexData = BitConverter.ToString(header, offset, header.Length - offset).Replace("-", "");
                 string result = hexData.TrimEnd('0','0');
@@ -34,7 +34,7 @@ namespace BELROVEL.GateWayServer
                 base.State = FilterState.Error;
                 return -1;
             }
-            return length1 + 2 + 2 + 2 - fixedLength;
+            return bodyLength + 2 + 2 + 2 - fixedLength;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace BELROVEL.GateWayServer
                     Buffer.BlockCopy(bodyByte, 0, retVal, headerByte.Length, bodyByte.Length);
 
                     byte[] CRC16 = retVal.CloneRange(retVal.Length - 4, 2);
-                    if (BELROVEL.Common.CRC.Check(retVal.CloneRange(4, retVal.Length - 4 - 4),CRC16))
+                    if (CRC.Check(retVal.CloneRange(4, retVal.Length - 4 - 4),CRC16))
                     {
                         return new BinaryRequestInfo(Encoding.ASCII.GetString(header.Array, header.Offset + 4, 2), retVal);
                     }

@@ -27,8 +27,8 @@ namespace BELROVEL.GateWayServer.Command.OTA
             try
             {
                 string body = Encoding.Default.GetString(requestInfo.Body, 0, requestInfo.Body.Length);
-                string weatherBody = body.Trim('\0');
-                string[] list = weatherBody.Split(',');
+                string content = body.Trim('\0');
+                string[] list = content.Split(',');
                 string AReqType = list[1];
                 string AReqIMEI = list[2].Substring(0, list[2].Length - 1);
 

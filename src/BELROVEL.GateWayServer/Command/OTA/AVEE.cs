@@ -27,9 +27,9 @@ namespace BELROVEL.GateWayServer.Command.OTA
             try
             {
                 string body = Encoding.Default.GetString(requestInfo.Body, 0, requestInfo.Body.Length);
-                string weatherBody = body.Trim('\0');
-                string[] list = weatherBody.Split(',');
-                string AReqType = list[1];
+                string content = body.Trim('\0');
+                string[] list = content.Split(',');
+                string AReqVersion = list[1];
                 string AReqIMEI = list[2].Substring(0, list[2].Length - 1);
 
                 //检测IMEI合法性
@@ -77,9 +77,9 @@ namespace BELROVEL.GateWayServer.Command.OTA
                     return;
                 }
 
-                if (_OTAResourceManager.GetConfigurationVision(model.TypeName)!=AReqType)
+                if (_OTAResourceManager.GetConfigurationVersion(model.TypeName)!=AReqVersion)
                 {
-                    session.Send(string.Format("@VEP,{0},{1}#", _OTAResourceManager.GetConfigurationVision(model.TypeName), _OTAResourceManager.GetConfigurationTotalPackage(model.TypeName)));
+                    session.Send(string.Format("@VEP,{0},{1}#", _OTAResourceManager.GetConfigurationVersion(model.TypeName), _OTAResourceManager.GetConfigurationTotalPackage(model.TypeName)));
                 }
                 else
                 {

@@ -27,9 +27,9 @@ namespace BELROVEL.GateWayServer.Command.OTA
             try
             {
                 string body = Encoding.Default.GetString(requestInfo.Body, 0, requestInfo.Body.Length);
-                string weatherBody = body.Trim('\0');
-                string[] list = weatherBody.Split(',');
-                string AReqType = list[1];
+                string content = body.Trim('\0');
+                string[] list = content.Split(',');
+                string AReqVersion = list[1];
                 string AReqIMEI = list[2].Substring(0, list[2].Length - 1);
 
                 //检测IMEI合法性
@@ -77,9 +77,9 @@ namespace BELROVEL.GateWayServer.Command.OTA
                     return;
                 }
 
-                if (_OTAResourceManager.GetFirmwareVision(model.TypeName)!=AReqType)
+                if (_OTAResourceManager.GetFirmwareVersion(model.TypeName)!=AReqVersion)
                 {
-                    session.Send(string.Format("@VER,{0},{1}#", _OTAResourceManager.GetFirmwareVision(model.TypeName), _OTAResourceManager.GetFirmwareTotalPackage(model.TypeName)));
+                    session.Send(string.Format("@VER,{0},{1}#", _OTAResourceManager.GetFirmwareVersion(model.TypeName), _OTAResourceManager.GetFirmwareTotalPackage(model.TypeName)));
                 }
                 else
                 {
