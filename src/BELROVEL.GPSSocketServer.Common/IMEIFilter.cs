@@ -68,7 +68,7 @@ namespace BELROVEL.GPSSocketServer.Common
         /// web服务
         /// </summary>
         /// <returns></returns>
-        public System.Collections.Hashtable GetOnLineIMEI()
+        public Hashtable GetOnLineIMEI()
         {
             return GlobalVariables.GLOBAL_ON_LINE_IMEI;
         }

@@ -37,8 +37,8 @@ namespace BELROVEL.GPSSocketServer.Common
         public static DateTime stringTodatetime(string data,string time)
         {
             data = data.Insert(4, "20");
-            string type = data + time.Substring(0, 6);
-            return DateTime.ParseExact(type, "ddMMyyyyHHmmss", null);
+            string datetime = data + time.Substring(0, 6);
+            return DateTime.ParseExact(datetime, "ddMMyyyyHHmmss", null);
         }
 
         /// <summary>
@@ -146,10 +146,10 @@ namespace BELROVEL.GPSSocketServer.Common
         /// </summary>
         public static decimal GetDTLat(string lat)
         {
-            string type = lat.Substring(lat.Length - 1);
+            string ns = lat.Substring(lat.Length - 1);
             decimal ret = Convert.ToDecimal(lat.Substring(0, 2)) + (Convert.ToDecimal(lat.Substring(2, lat.Length - 3)) / 10000 / 60);
 
-            if (type.ToUpper() == "S")
+            if (ns.ToUpper() == "S")
                 return ret * -1;
             else
                 return ret;
@@ -161,10 +161,10 @@ namespace BELROVEL.GPSSocketServer.Common
         /// <returns></returns>
         public static decimal GetDTLng(string lng)
         {
-            string type = lng.Substring(lng.Length - 1);
+            string we = lng.Substring(lng.Length - 1);
 
             decimal ret = Convert.ToDecimal(lng.Substring(0, 3)) + (Convert.ToDecimal(lng.Substring(3, lng.Length - 4)) / 10000 / 60);
-            if (type == "E")
+            if (we == "E")
                 return ret;
             else
                 return ret * -1;

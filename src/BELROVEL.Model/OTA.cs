@@ -33,8 +33,8 @@ namespace BELROVEL.Model
         {
             string path = string.Format("{0}\\{1}.xml", ConfigurationManager.AppSettings["ota"], type);
             XDocument doc = XDocument.Load(path);
-            string version = doc.Elements("Bin").First().Attribute("type").Value;
-            return version;
+            string typename = doc.Elements("Bin").First().Attribute("type").Value;
+            return typename;
         }
 
         public OTA.PackageItem packageitem { get; set; }
