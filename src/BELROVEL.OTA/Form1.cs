@@ -107,9 +107,9 @@ namespace BELROVEL.OTA.ConfigurationTools
             {
                 byte[] byData = new byte[2048];
                 int r = 0;
-                for (int _PI = 1; ; _PI++)
+                for (int packageIndex = 1; ; packageIndex++)
                 {
-                    string itemid = CRC.ToHexString(Encoding.ASCII.GetBytes(string.Format("@{0}", _PI.ToString("000"))));
+                    string itemid = CRC.ToHexString(Encoding.ASCII.GetBytes(string.Format("@{0}", packageIndex.ToString("000"))));
                     r = fs.Read(byData, 0, byData.Length);
                     if (r <= 0)
                     {
@@ -125,19 +125,19 @@ namespace BELROVEL.OTA.ConfigurationTools
                     sb.Append(itemid).Append(len).Append(itemdata).Append(HEX_CRC);
                     list_package.Add(new PackageItem()
                     {
-                        itemid = _PI.ToString("000"),
+                        itemid = packageIndex.ToString("000"),
                         itemdata = sb.ToString()
                     });
                     rtxt_Log.Invoke(new MethodInvoker(delegate
                     {
-                        rtxt_Log.AppendText(string.Format("{0}{1} {2}\r\n", " --> ", _PI.ToString("000"), "Package Item"));
+                        rtxt_Log.AppendText(string.Format("{0}{1} {2}\r\n", " --> ", packageIndex.ToString("000"), "Package Item"));
                     }));
                     SetProgressBar(2);
                 }
             }
         }
 
-        private void GeneratePKXML(string TYPE, string version, string xmlPath)
+        private void GeneratePKXML(string type, string version, string xmlPath)
         {
             if (list_package.Count > 0)
             {
@@ -150,7 +150,7 @@ namespace BELROVEL.OTA.ConfigurationTools
                     document.Add(new XElement("Bin"));
                     document.Element("Bin").Add
                         (
-                            new XAttribute("type", TYPE),
+                            new XAttribute("type", type),
                             new XAttribute("version", version),
                             new XAttribute("packagenumber", list_package.Count.ToString()),
                             new XElement("packageitem")

@@ -28,8 +28,8 @@ namespace BELROVEL.Tools
         /// <param name="key">键</param> 
         private string GetAppSettingsValue(string key)
         {
-            string a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            XDocument XDoc = XDocument.Load(a);
+            string configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            XDocument XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("appSettings").Elements("add")
                            where ele.Attribute("key").Value == key
                            select ele).Single();
@@ -38,21 +38,21 @@ namespace BELROVEL.Tools
         }
         private void SetAppSettingsValue(string key, string value)
         {
-            string a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            XDocument XDoc = XDocument.Load(a);
+            string configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            XDocument XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("appSettings").Elements("add")
                            where ele.Attribute("key").Value == key
                            select ele).Single();
             element.Attribute("value").Value = value;
-            XDoc.Save(a);
+            XDoc.Save(configpath);
         }
         #endregion       
 
         #region  ConnectionStrings
         private string GetConnectionStringsValue(string key)
         {
-            string a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            XDocument XDoc = XDocument.Load(a);
+            string configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            XDocument XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("connectionStrings").Elements("add")
                            where ele.Attribute("name").Value == key
                            select ele).Single();
@@ -61,21 +61,21 @@ namespace BELROVEL.Tools
         }
         private void SetConnectionStringsValue(string key, string value)
         {
-            string a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            XDocument XDoc = XDocument.Load(a);
+            string configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            XDocument XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("connectionStrings").Elements("add")
                            where ele.Attribute("name").Value == key
                            select ele).Single();
             element.Attribute("connectionString").Value = value;
-            XDoc.Save(a);
+            XDoc.Save(configpath);
         }
         #endregion
 
         #region  SocketFrameworkServer Elements
         private string GetSocketFrameworkServer(string key)
         {
-            string a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            XDocument XDoc = XDocument.Load(a);
+            string configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            XDocument XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("socketFramework").Elements("servers").Elements("server")
                            select ele).First();
             string value = element.Attribute(key).Value;
@@ -83,20 +83,20 @@ namespace BELROVEL.Tools
         }
         private void SetSocketFrameworkServer(string key, string value)
         {
-            var a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            var XDoc = XDocument.Load(a);
+            var configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            var XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("socketFramework").Elements("servers").Elements("server")
                            select ele).First();
             element.Attribute(key).Value = value;
-            XDoc.Save(a);
+            XDoc.Save(configpath);
         }
         #endregion
 
         #region  endpoint
         private string GetEndpoint(string key)
         {
-            string a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            XDocument XDoc = XDocument.Load(a);
+            string configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            XDocument XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("system.serviceModel").Elements("services").Elements("service").Elements("endpoint")
                            where ele.Attribute("contract").Value == key
                            select ele).Single();
@@ -105,21 +105,21 @@ namespace BELROVEL.Tools
         }
         private void SetEndpoint(string key, string value)
         {
-            var a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            var XDoc = XDocument.Load(a);
+            var configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            var XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("system.serviceModel").Elements("services").Elements("service").Elements("endpoint")
                            where ele.Attribute("contract").Value == key
                            select ele).Single();
             element.Attribute("address").Value = value;
-            XDoc.Save(a);
+            XDoc.Save(configpath);
         }
         #endregion
 
         #region  baseAddress
         private string GetBaseAddress()
         {
-            string a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            XDocument XDoc = XDocument.Load(a);
+            string configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            XDocument XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("system.serviceModel").Elements("services").Elements("service").Elements("host").Elements("baseAddresses").Elements("add")
                            select ele).First();
             string value = element.Attribute("baseAddress").Value;
@@ -127,12 +127,12 @@ namespace BELROVEL.Tools
         }
         private void SetBaseAddress(string value)
         {
-            var a = string.Format("{0}\\{1}", Application.StartupPath, configfile);
-            var XDoc = XDocument.Load(a);
+            var configpath = string.Format("{0}\\{1}", Application.StartupPath, configfile);
+            var XDoc = XDocument.Load(configpath);
             var element = (from ele in XDoc.Elements("configuration").Elements("system.serviceModel").Elements("services").Elements("service").Elements("host").Elements("baseAddresses").Elements("add")
                            select ele).First();
             element.Attribute("baseAddress").Value = value;
-            XDoc.Save(a);
+            XDoc.Save(configpath);
         }
         #endregion
 
