@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using log4net;
 using BELROVEL.DataAccess;
 using BELROVEL.Model;
 using BELROVEL.GPSSocketServer.Common;
@@ -7,6 +9,8 @@ namespace BELROVEL.AVL02Custom.DD
 {
    public class AnalyzeHandle
    {
+        private ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
         public void AnalyzeData(tempdata temp)
         {
             normal normaldata = new normal();
@@ -74,8 +78,9 @@ namespace BELROVEL.AVL02Custom.DD
                 }
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                log.Error(ex.Message);
                 return false;
             }
         }

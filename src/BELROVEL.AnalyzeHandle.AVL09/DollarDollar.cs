@@ -164,7 +164,7 @@ namespace BELROVEL.AnalyzeHandle.AVL09
                                      Convert.ToInt32(BitConverter.ToString(model.Body, 10, 1), 16).ToString("d2") + "." +
                                      Convert.ToInt32(BitConverter.ToString(model.Body, 11, 1), 16).ToString("d2");
 
-                    if (VersionUtil.GetCompare(version, "1.53.0.0") > 0 && VersionUtil.GetCompare(version, "2.02.0.0") < 0)
+                    if (VersionUtil.GetCompare(version, "1.53.0.0") >= 0 && VersionUtil.GetCompare(version, "2.02.0.0") < 0)
                     {
                         return ProtocolAnalyze_v1_53(ref model);
                     }
@@ -278,7 +278,7 @@ namespace BELROVEL.AnalyzeHandle.AVL09
                 }
                 else
                 {
-                    model.RFID = Convert.ToInt32(BitConverter.ToString(model.Body, alarmlen + 24, 4).Replace("-", ""), 16).ToString().PadLeft(rfidCount, '0');
+                    model.RFID = Convert.ToUInt32(BitConverter.ToString(model.Body, alarmlen + 24, 4).Replace("-", ""), 16).ToString().PadLeft(rfidCount, '0');
                 }
                 model.Serial = Convert.ToInt32(BitConverter.ToString(model.Body, model.Body.Length - 6, 2).Replace("-", ""), 16).ToString();
                 return true;

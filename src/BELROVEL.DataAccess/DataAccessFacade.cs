@@ -27,8 +27,9 @@ namespace BELROVEL.DataAccess
             {
                 if (m_dataContext == null)
                 {
+                    string connectionString = ConnectionString;
                     DbConnection connection = DbProviderFactories.GetFactory(ConfigurationManager.ConnectionStrings["DB"].ProviderName).CreateConnection();
-                    connection.ConnectionString = ConnectionString;
+                    connection.ConnectionString = connectionString;
                     m_dataContext = new DataAccessEntitiesDataContext(connection);
                     m_dataContext.Log = Console.Out;
                 }

@@ -52,10 +52,13 @@ namespace BELROVEL.GPSSocketServer.Common
                 model.product_model = imeiModel.product_model;
                 model.type_id = imeiModel.type_id;
                 string value = model.PID + "|" + model.product_model + "|" + model.type_id;
-                if (GlobalVariables.GLOBAL_ON_LINE_IMEI.Contains(model.imei))
-                    GlobalVariables.GLOBAL_ON_LINE_IMEI[model.imei] = value;
-                else
-                    GlobalVariables.GLOBAL_ON_LINE_IMEI.Add(model.imei, value);
+                lock (GlobalVariables.GLOBAL_ON_LINE_IMEI.SyncRoot)
+                {
+                    if (GlobalVariables.GLOBAL_ON_LINE_IMEI.Contains(model.imei))
+                        GlobalVariables.GLOBAL_ON_LINE_IMEI[model.imei] = value;
+                    else
+                        GlobalVariables.GLOBAL_ON_LINE_IMEI.Add(model.imei, value);
+                }
                 return true;
             }
             else
@@ -84,19 +87,22 @@ namespace BELROVEL.GPSSocketServer.Common
 
             try
             {
-                foreach (var item in parm)
+                lock (GlobalVariables.GLOBAL_ON_LINE_DOWN.SyncRoot)
                 {
-                    if (GlobalVariables.GLOBAL_ON_LINE_DOWN.Contains(item.Key))
-                        GlobalVariables.GLOBAL_ON_LINE_DOWN[item.Key] = item.Value;
-                    else
-                        GlobalVariables.GLOBAL_ON_LINE_DOWN.Add(item.Key, item.Value);
+                    foreach (var item in parm)
+                    {
+                        if (GlobalVariables.GLOBAL_ON_LINE_DOWN.Contains(item.Key))
+                            GlobalVariables.GLOBAL_ON_LINE_DOWN[item.Key] = item.Value;
+                        else
+                            GlobalVariables.GLOBAL_ON_LINE_DOWN.Add(item.Key, item.Value);
+                    }
                 }
 
                 result = GlobalVariables.GLOBAL_ON_LINE_DOWN;
             }
             catch
             {
-                result = GlobalVariables.GLOBAL_ON_LINE_DOWN;
+                throw;
             }
 
             return result;

@@ -60,7 +60,7 @@ namespace BELROVEL.OTA.ConfigurationTools
                     Directory.CreateDirectory(otafile_path);
                 }
                 GeneratePackage(txt_File.Text);
-                GeneratePKXML(txt_Type.Text == "" ? "AVL" : txt_Type.Text, txt_Version.Text == "" ? "1.0" : txt_Version.Text, string.Format("{0}\\{1}{2}.xml", otafile_path, txt_Type.Text, chk_isBin.Checked ? ".bin" : ""));
+                GeneratePKXML(txt_Type.Text == "" ? "AVL" : txt_Type.Text, txt_Version.Text == "" ? "1.0" : txt_Version.Text, string.Format("{0}\\{1}{2}.xml", otafile_path, txt_Type.Text == "" ? "AVL" : txt_Type.Text, chk_isBin.Checked ? ".bin" : ""));
             }
             pb_Show.Invoke(new MethodInvoker(delegate
             {
@@ -169,7 +169,10 @@ namespace BELROVEL.OTA.ConfigurationTools
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine(ex.ToString());
+                    rtxt_Log.Invoke(new MethodInvoker(delegate
+                    {
+                        rtxt_Log.AppendText(string.Format("{0}{1}\r\n", " --> ", ex.Message));
+                    }));
                 }
             }
         }

@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace BELROVEL.Tests
@@ -57,6 +59,21 @@ namespace BELROVEL.Tests
                     tracker.Send(Encoding.ASCII.GetBytes(DollarPacket("AVL02", imei)));
 
                 Assert.Equal(0L, other.WaitFor("SELECT (SELECT count(*) FROM Original) FROM TraceData WHERE IMEI = '" + imei + "'"));
+            }
+        }
+
+        [Fact]
+        public void MissingConnectionStringIsLoggedAsSuch()
+        {
+            using (var other = new TrackerServer(config => config.Descendants("connectionStrings").Single().RemoveNodes()))
+            {
+                using (Tracker tracker = other.Connect())
+                    tracker.Send(Encoding.ASCII.GetBytes(DollarPacket("AVL02", TrackerServer.Imei("AVL02"))));
+
+                string log = Path.Combine(other.Folder, "logs", "BELROVEL.SocketService.log");
+                for (int i = 0; i < 50 && !(File.Exists(log) && File.ReadAllText(log).Contains("The default connection string does not exist or is empty")); i++)
+                    Thread.Sleep(100);
+                Assert.Contains("The default connection string does not exist or is empty", File.ReadAllText(log));
             }
         }
 

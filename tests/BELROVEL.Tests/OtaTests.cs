@@ -1,3 +1,5 @@
+using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace BELROVEL.Tests
@@ -64,6 +66,23 @@ namespace BELROVEL.Tests
         {
             using (Tracker tracker = server.Connect())
                 Assert.Equal("@UPG,2,1#", tracker.Ask("@SAV,1," + Device + "#", "@UPG,2,1#"));
+        }
+
+        [Fact]
+        public void EveryRequestOfTheStreamIsAnsweredOnce()
+        {
+            string report = DataTests.DollarPacket("AVL02", Device);
+            using (Tracker tracker = server.Connect())
+            {
+                // a report in two reads, the request after it in the second
+                tracker.Send(Encoding.ASCII.GetBytes(report.Substring(0, 40)));
+                Thread.Sleep(500);
+                Assert.Equal("@UPP,1,2#", tracker.Ask(report.Substring(40) + "@SAP,1," + Device + "#", "@UPP,1,2#"));
+
+                // the tail of a report whose start was lost, then two requests, in one read
+                Assert.Equal("@UPP,1,2#@VER,2.0,2#", tracker.Ask(report.Substring(report.Length - 44) + "@SAP,1," + Device + "#@VTD,1.0," + Device + "#", "@UPP,1,2#@VER,2.0,2#"));
+                Assert.Equal("@KPT#", tracker.Ask("@VTD,2.0," + Device + "#", "@KPT#"));
+            }
         }
 
         [Fact]

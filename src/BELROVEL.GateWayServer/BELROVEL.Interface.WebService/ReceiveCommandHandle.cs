@@ -21,22 +21,25 @@ namespace BELROVEL.Interface.WebService
             }
             try
             {
-                foreach (KeyValuePair<string, string> kp in parm)
+                lock (GlobalIMEI.GLOBAL_ON_LINE_DOWN.SyncRoot)
                 {
-                    if (GlobalIMEI.GLOBAL_ON_LINE_DOWN.Contains(kp.Key))
+                    foreach (KeyValuePair<string, string> kp in parm)
                     {
-                        GlobalIMEI.GLOBAL_ON_LINE_DOWN[kp.Key] = kp.Value;
-                    }
-                    else
-                    {
-                        GlobalIMEI.GLOBAL_ON_LINE_DOWN.Add(kp.Key, kp.Value);
+                        if (GlobalIMEI.GLOBAL_ON_LINE_DOWN.Contains(kp.Key))
+                        {
+                            GlobalIMEI.GLOBAL_ON_LINE_DOWN[kp.Key] = kp.Value;
+                        }
+                        else
+                        {
+                            GlobalIMEI.GLOBAL_ON_LINE_DOWN.Add(kp.Key, kp.Value);
+                        }
                     }
                 }
                 return GlobalIMEI.GLOBAL_ON_LINE_DOWN;
             }
             catch
             {
-                return GlobalIMEI.GLOBAL_ON_LINE_DOWN;
+                throw;
             }
         }
     }

@@ -44,9 +44,16 @@ namespace BELROVEL.GateWayServer
                     string assemblyStr = "BELROVEL.AnalyzeHandle." + model.TypeName + ".dll";
                     Assembly assembly = Assembly.LoadFrom(assemblyStr);
                     System.Type type = assembly.GetType(classStr);
-                    MethodInfo method = type.GetMethod("AnalyzeData");
-                    Object obj = assembly.CreateInstance(classStr);
-                    method.Invoke(obj, new object[] { tempData, model });
+                    if (type == null)
+                    {
+                        log.Error("No handler " + classStr);
+                    }
+                    else
+                    {
+                        MethodInfo method = type.GetMethod("AnalyzeData");
+                        Object obj = assembly.CreateInstance(classStr);
+                        method.Invoke(obj, new object[] { tempData, model });
+                    }
                 }
 
                 DownCommand(session);
@@ -64,7 +71,8 @@ namespace BELROVEL.GateWayServer
             {
                 if (session.TrySend(GlobalIMEI.GLOBAL_ON_LINE_DOWN[imei].ToString()))
                 {
-                    GlobalIMEI.GLOBAL_ON_LINE_DOWN.Remove(imei);
+                    lock (GlobalIMEI.GLOBAL_ON_LINE_DOWN.SyncRoot)
+                        GlobalIMEI.GLOBAL_ON_LINE_DOWN.Remove(imei);
                 }
             }
         }

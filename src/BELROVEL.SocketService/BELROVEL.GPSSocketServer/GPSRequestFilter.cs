@@ -57,15 +57,16 @@ namespace BELROVEL.GPSSocketServer
             left = 0;
 
             //寻找数据头
-            for (int i = 0, k = m_StartMark.Count; i < k; i++)
+            for (int i = 0, k = m_StartMark.Count, first = int.MaxValue; i < k && !m_FoundStart; i++)
             {
-                if (readBuffer.SearchMark(offset, length, m_StartMark[i]) != null)
+                int? found = readBuffer.SearchMark(offset, length, m_StartMark[i]);
+                if (found != null && found < first)
                 {
+                    first = found.Value;
                     protocolType = i;
                     //初始化指令解析
                     m_StartSearchState = new SearchMarkState<byte>(m_StartMark[protocolType]);
                     m_EndSearchState = new SearchMarkState<byte>(m_EndMark[protocolType]);
-                    break;
                 }
             }
 
@@ -104,7 +105,7 @@ namespace BELROVEL.GPSSocketServer
 
                 int len = endIndex - index + m_EndMark[protocolType].Length;
 
-                left = length - len;
+                left = offset + length - index - len;
 
                 var data = readBuffer.CloneRange(index, len);
                 BinaryRequestInfo ud = CreateCommandInfo(data, m_StartMark[protocolType].Length);

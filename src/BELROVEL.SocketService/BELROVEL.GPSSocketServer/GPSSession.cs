@@ -37,7 +37,8 @@ namespace BELROVEL.GPSSocketServer
             {
                 try
                 {
-                    GlobalVariables.GLOBAL_ON_LINE_IMEI.Remove(this.IMEI);
+                    lock (GlobalVariables.GLOBAL_ON_LINE_IMEI.SyncRoot)
+                        GlobalVariables.GLOBAL_ON_LINE_IMEI.Remove(this.IMEI);
                 }
                 catch (Exception ex)
                 {

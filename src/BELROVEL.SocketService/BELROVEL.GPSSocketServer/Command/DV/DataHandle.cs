@@ -107,7 +107,8 @@ namespace BELROVEL.GPSSocketServer.Command.DV
             {
                 if (session.TrySend(GlobalVariables.GLOBAL_ON_LINE_DOWN[imei].ToString()))
                 {
-                    GlobalVariables.GLOBAL_ON_LINE_DOWN.Remove(imei);
+                    lock (GlobalVariables.GLOBAL_ON_LINE_DOWN.SyncRoot)
+                        GlobalVariables.GLOBAL_ON_LINE_DOWN.Remove(imei);
 
                     DownCommand.update_OrderExec_IsExec(session.IMEI, DownCommand.Exec_OK);
                 }
